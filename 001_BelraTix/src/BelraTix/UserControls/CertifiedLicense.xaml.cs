@@ -1,0 +1,9 @@
+using System.Windows.Controls;
+
+namespace BelraTix.UserControls
+{
+    public partial class CertifiedLicense : UserControl
+    {
+  
+    }
+}

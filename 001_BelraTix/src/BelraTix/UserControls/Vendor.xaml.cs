@@ -1,0 +1,8 @@
+using System.Windows.Controls;
+
+namespace BelraTix.UserControls
+{
+    public partial class Vendor : UserControl
+    {
+    }
+}

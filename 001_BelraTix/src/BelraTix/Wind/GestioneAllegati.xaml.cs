@@ -1,0 +1,10 @@
+using System.Windows;
+
+
+namespace BelraTix.Wind
+{
+    public partial class GestioneAllegati : Window
+    {
+     
+    }
+}

@@ -1,0 +1,10 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace BelraTix.Wind
+{
+    public partial class WinGestioneScansione : Window
+    {
+       
+    }
+}
