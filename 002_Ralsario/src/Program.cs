@@ -1,13 +1,11 @@
 using NLog;
 using BelraTix.Http;
-using BelraTix.Http.Constants;
 using BelraTix.service.Core;
 using BelraTix.service.Core.MVC;
 using BelraTix.service.Core.Routing;
 using Ralsario.Controllers;
 using Ralsario.Helpers;
 using Ralsario.Managers;
-using BelraTix.service.Core.Extensions.PDFBOX;
 using SimpleInjector;
 using System;
 using System.Linq;
@@ -50,6 +48,8 @@ namespace Ralsario
             DI.RegisterSingleton<RequestManager>();
             DI.RegisterSingleton<SignProcessManager>();
             DI.RegisterSingleton<PdfCompositionManager>();
+            // La licenza è letta una volta sola, dalla cartella Licenze accanto al client di firma.
+            DI.RegisterSingleton(() => new LicenseManager(DI.GetInstance<NLog.ILogger>(), System.IO.Path.GetDirectoryName(DI.GetInstance<ConfigurationManager>().ExeBelraTix)));
 
             DI.RegisterSingleton<BelraTix.Http.HttpServer>();
             DI.RegisterSingleton<HttpProcessor>();

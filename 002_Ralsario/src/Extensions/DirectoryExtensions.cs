@@ -21,7 +21,7 @@ namespace Ralsario.Extensions
 
         // 2020-04-27    We can use Parallel ForEach for searchPatterns     https://stackoverflow.com/questions/2106877/is-there-a-faster-way-than-this-to-find-all-files-in-a-directory-and-all-sub-di
         //             https://docs.microsoft.com/en-us/dotnet/standard/parallel-programming-patterns-in-plinq
-        public static IEnumerable<string> GetFiles(string path, string[] searchPatterns, IO.SearchOption searchOption = IO.SearchOption.TopDirectoryOnly)
+        public static IEnumerable<string> GetFiles(this string path, string[] searchPatterns, IO.SearchOption searchOption = IO.SearchOption.TopDirectoryOnly)
         {
             return searchPatterns.AsParallel().SelectMany(searchPattern =>
                     IO.Directory.EnumerateFiles(path, searchPattern, searchOption));
