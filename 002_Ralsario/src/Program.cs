@@ -10,6 +10,8 @@ using SimpleInjector;
 using System;
 using System.Linq;
 using System.Net;
+using System.Threading;
+using System.Threading.Tasks;
 
 namespace Ralsario
 {
@@ -120,7 +122,7 @@ namespace Ralsario
             SignedFileManager signedFile = DI.GetInstance<SignedFileManager>();
             // Called for each ready status file. It only sends when every document of the request
             // has a status file, so whichever document finishes last triggers the send.
-            signedFile.ActionNotify = async (string filePath, ConfigurationManager config) =>
+            Func<string, ConfigurationManager, Task> notifica = async (string filePath, ConfigurationManager config) =>
             {
                 var baseName = System.IO.Path.GetFileNameWithoutExtension(filePath);
                 // The status files carry a double extension, so it is stripped twice; for
@@ -159,6 +161,21 @@ namespace Ralsario
 
                 //azzero i files per rimuovere dalla memoria.
                 FilesHelper.Remove(requestData, config.DirDaFirmare, config.DirFirmati);
+            };
+            // Le notifiche di uno stesso file arrivano insieme: una alla volta, così solo la prima
+            // trova i file della richiesta e li invia.
+            var semaforo = new SemaphoreSlim(1);
+            signedFile.ActionNotify = async (string filePath, ConfigurationManager config) =>
+            {
+                await semaforo.WaitAsync();
+                try
+                {
+                    await notifica(filePath, config);
+                }
+                finally
+                {
+                    semaforo.Release();
+                }
             };
             // Only status files are watched, not the signed PDFs, so the status file must be
             // written after the PDF.

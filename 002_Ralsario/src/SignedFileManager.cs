@@ -27,15 +27,17 @@ namespace Ralsario
             var watcher = new FileSystemWatcher()
             {
                 Path = Config.DirFirmati,
-                NotifyFilter = NotifyFilters.LastWrite | NotifyFilters.LastAccess,
+                NotifyFilter = NotifyFilters.LastWrite,
                 Filter = filter,
                 EnableRaisingEvents = true
             };
 
             watcher.Created += new FileSystemEventHandler(OnFileSignedCreated);
             // Changed is also handled, so one file can raise several notifications, and
-            // ActionNotify can run more than once for the same request.
+            // ActionNotify can run more than once for the same request; Program runs them one at a
+            // time, so only the first finds the request's files.
             watcher.Changed += new FileSystemEventHandler(OnFileSignedCreated);
+            Config?.Logger?.Info("Controllo file firmati avviato su " + Config.DirFirmati);
         }
 
         /// <summary>
