@@ -61,7 +61,7 @@ namespace Ralsario.Tests
         }
 
         [Fact]
-        public void StatoMancanteInviaEsitoErroreSenzaFile()
+        public async System.Threading.Tasks.Task StatoMancanteInviaEsitoErroreSenzaFile()
         {
             var dir = Path.Combine(Path.GetTempPath(), "invio_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
@@ -75,7 +75,7 @@ namespace Ralsario.Tests
                     File.Delete(Path.Combine(dir, "fileToSignA" + Const.statusExt));
                     var richiesta = new ParamRequestData { SID = "s2", Names = { "fileToSignA" } };
 
-                    Assert.False(new SenderManager(config).Send(richiesta).Result);
+                    Assert.False(await new SenderManager(config).Send(richiesta));
                     var inviato = new JavaScriptSerializer().Deserialize<SignedData>(ricevitore.Corpi.Single());
                     Assert.Equal(1, inviato.esito);
                     Assert.Null(inviato.PDF);
@@ -84,7 +84,7 @@ namespace Ralsario.Tests
 
                 using (new Ricevitore(url, 500))
                 {
-                    Assert.False(new SenderManager(config).Send(new SignedData { SID = "s3" }).Result);
+                    Assert.False(await new SenderManager(config).Send(new SignedData { SID = "s3" }));
                 }
             }
             finally

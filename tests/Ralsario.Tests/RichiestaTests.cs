@@ -34,7 +34,7 @@ namespace Ralsario.Tests
         }
 
         [Fact]
-        public void RichiestaSenzaLicenzaRifiutata()
+        public async System.Threading.Tasks.Task RichiestaSenzaLicenzaRifiutata()
         {
             using (var servizio = new Servizio())
             {
@@ -42,7 +42,7 @@ namespace Ralsario.Tests
                 var corpo = new JavaScriptSerializer().Serialize(new RequestData { SID = "s1", IP_CLI = "127.0.0.1", UID = "u", Pdf = new[] { Pdf64, Pdf64 } });
                 using (var client = new HttpClient())
                 {
-                    Assert.True(client.PostAsync(servizio.UrlServer, new StringContent(corpo)).Result.IsSuccessStatusCode);
+                    Assert.True((await client.PostAsync(servizio.UrlServer, new StringContent(corpo))).IsSuccessStatusCode);
                 }
 
                 servizio.Attendi(() => servizio.Log.Contains("richiesta di firma rifiutata"), "rifiuto per licenza");
