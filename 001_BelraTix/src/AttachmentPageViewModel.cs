@@ -7,15 +7,9 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using GalaSoft.MvvmLight.Command;
 using Microsoft.Win32;
-using BelraTix.Utility.Conversione;
 using BelraTix.Utility.File;
-using BelraTix.Utility.Pdf;
-using BelraTix.Utility.String;
-using BelraTix.Enumeratori;
-using BelraTix.Helper;
 using BelraTix.Infrastructure;
 using BelraTix.Utility;
-using BelraTix.Utility.LogDebug;
 using BelraTix.ViewModel;
 using BelraTix.Wind;
 
@@ -111,7 +105,7 @@ internal partial class AttachmentPageViewModel : SuperViewModel
 
                     // The queue is disabled only when uscitaFile is false, and before any file is
                     // added.
-                    if (!DatiPostaViewModel.GetInstance().uscitaFile) _hpvm.codaFile.IsEnabled = false;
+                    if (!DatiPostaViewModel.GetInstance().uscitaFile) _hpvm.CodaFileIsEnabled = false;
 
                     Array.ForEach(strLista, _ =>
                     {

@@ -7,6 +7,7 @@ using BelraTix.server;
 
 using BelraTix.Pdf;
 using BelraTix.ViewModel;
+using BelraTix.server.UI;
 
 namespace BelraTix
 {
@@ -21,18 +22,13 @@ namespace BelraTix
         private string appoDir;
 
         /// <summary>
-        /// Finestra principale dell'applicazione
+        /// Gli elementi con nome sono in MainWindow.xaml; il view model è la pagina principale condivisa.
         /// </summary>
-        internal MainWindow MyHomePage;
-        internal Image Pic_LogoAzienda;
-        internal Image Pic_ScrittaFirme;
-        internal Image Pic_ScrittaAllegati;
-        internal Button OpenFolder;
-        internal Button Setting;
-        /// <summary>
-        /// Shows the current page and the total number of pages.
-        /// </summary>
-        internal Label lbl_count_pagine;
+        public MainWindow()
+        {
+            InitializeComponent();
+            DataContext = WindowSetting.PvmHomePage;
+        }
 
         public string AppoDir
         {

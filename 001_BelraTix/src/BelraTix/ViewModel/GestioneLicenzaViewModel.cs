@@ -1,7 +1,5 @@
 using System.Windows;
 using GalaSoft.MvvmLight.Command;
-using BelraTix.Enumeratori;
-using BelraTix.Helper;
 using BelraTix.Infrastructure;
 using BelraTix.Utility;
 

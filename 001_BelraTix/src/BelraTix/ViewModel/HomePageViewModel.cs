@@ -12,17 +12,13 @@ using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using System.Diagnostics;
 using BelraTix.Infrastructure;
-using BelraTix.Network;
 using BelraTix.Util;
 using BelraTix.server;
-using BelraTix.server.Util;
 using BelraTix.Crittografia;
 using BelraTix.service.Controller;
 using BelraTix.service.Form;
 using BelraTix.signature;
 using BelraTix.service;
-using BelraTix.Business;
-using BelraTix.server.Eccezioni;
 using BelraTix.server.UI;
 
 namespace BelraTix.ViewModel
@@ -285,16 +281,16 @@ namespace BelraTix.ViewModel
 	                float width;
 	                float height;
 	                // The physical size is read separately from the render size and stored as
-	                // widthReale and heightReale; the field's yAppoggio is derived from
-	                // heightReale.
+	                // W and H of the page; the field's YAppoggio is derived from
+	                // H.
 	                document.GetPagePhysicalSize(y, out width, out height);
 	                pagine.Add(new Pagine()
 	                {
-	                    y = y,
-	                    url = Directory.GetCurrentDirectory() + "\\" +
+	                    Pagina = y,
+	                    Url = Directory.GetCurrentDirectory() + "\\" +
 	                        "appoggio" + y + ".jpg",
-	                    widthReale = width,
-	                    heightReale = height
+	                    W = (int)width,
+	                    H = (int)height
 	                });
 	            }
 	
@@ -320,114 +316,114 @@ namespace BelraTix.ViewModel
                     Campo tmp = new Campo();
                     // Only the first widget of each field is read, so a field with several widgets
                     // is placed by its first one. A field with no widgets throws here.
-                    tmp.x = PositionX.Get(VARsigField.Widgets[0]);
-                    tmp.y = PositionY.Get(VARsigField.Widgets[0]);
+                    tmp.X = PositionX.Get(VARsigField.Widgets[0]);
+                    tmp.Y = PositionY.Get(VARsigField.Widgets[0]);
 
-                    tmp.width = Width.Get(VARsigField.Widgets[0]);
+                    tmp.W = Width.Get(VARsigField.Widgets[0]);
 
-                    tmp.height = Height.Get(VARsigField.Widgets[0]);
+                    tmp.H = Height.Get(VARsigField.Widgets[0]);
 
-                    // tmp.page is still 0 at this point, because it is set only after this line,
+                    // tmp.Pagina is still 0 at this point, because it is set only after this line,
                     // so the lookup always uses page 0's height. Example: a page height of 842 and
-                    // a field height of 40 give a yAppoggio of 802. If no pages were rendered,
+                    // a field height of 40 give a YAppoggio of 802. If no pages were rendered,
                     // FirstOrDefault returns null and this line throws.
-                    tmp.yAppoggio = (int)pagine.Where(z => z.y == tmp.page).FirstOrDefault().heightReale - (int)(Height.Get(VARsigField.Widgets[0]));
+                    tmp.YAppoggio = pagine.Where(z => z.Pagina == tmp.Pagina).FirstOrDefault().H - (int)(Height.Get(VARsigField.Widgets[0]));
 
 
-                    tmp.page = 0;
+                    tmp.Pagina = 0;
 
                     // Underscores in the field name become dots. This is what lets names match the
                     // dotted entries in elencoCampiChiave, such as "SIG.required".
-                    tmp.id = Name.Get(VARsigField).Replace("_", ".");
+                    tmp.Id = Name.Get(VARsigField).Replace("_", ".");
 
                     // The checks use Contains and run in order, so a name matching more than one
                     // tag takes the first branch: SIG, then DT, then CHK, then nta, then TXT. A
                     // name matching none of them keeps its default type.
-                    if (tmp.id.Contains("SIG"))
+                    if (tmp.Id.Contains("SIG"))
                     {
-                        tmp.type = 5;
-                        if (HomePageViewModel.elencoCampiChiave.Contains(tmp.id))
+                        tmp.TipoCampo = 5;
+                        if (HomePageViewModel.elencoCampiChiave.Contains(tmp.Id))
                         {
                             // The sequence is the key of the first stepping entry whose value
                             // equals the id. If no entry matches, FirstOrDefault returns the
                             // default pair, whose key is 0.
-                            tmp.sequenza = dictStepping.FirstOrDefault(x => x.Value == tmp.id).Key;
+                            tmp.Prog = dictStepping.FirstOrDefault(x => x.Value == tmp.Id).Key;
                             //si aggiunge la gestione delle note, questo perchè cambiano le sequenze
-                            if (tmp.id.Contains("SIG_7"))
+                            if (tmp.Id.Contains("SIG_7"))
                             {
                                 // Because the underscores were replaced by dots, an id here never
                                 // contains "SIG_7". Where the test does hold, the comparison with
                                 // "SIG_9" only checks whether any stepping entry holds that value.
                                 if (dictStepping.Where(x => x.Value == "SIG_9").FirstOrDefault().Value != null)
                                 {
-                                    tmp.sequenza = tmp.sequenza + 9;
+                                    tmp.Prog = tmp.Prog + 9;
                                 }
                                 
                             }
                         }
-                        else if (tmp.id == "req" && VARsigField.ToString().Trim().ToUpper().Contains("_REQ(1)"))
+                        else if (tmp.Id == "req" && VARsigField.ToString().Trim().ToUpper().Contains("_REQ(1)"))
                         {
-                            tmp.type = 4;
-                            tmp.sequenza = 0;
+                            tmp.TipoCampo = 4;
+                            tmp.Prog = 0;
                         }
-                        else if (tmp.id == "req" && VARsigField.ToString().Trim().ToUpper().Contains("_REQ(2)"))
+                        else if (tmp.Id == "req" && VARsigField.ToString().Trim().ToUpper().Contains("_REQ(2)"))
                         {
-                            tmp.type = 4;
-                            tmp.sequenza = 0;
+                            tmp.TipoCampo = 4;
+                            tmp.Prog = 0;
                         }
                         else
                         {
-                            tmp.sequenza = 0;
+                            tmp.Prog = 0;
                         }
 
                     }
-                    else if (tmp.id.Contains("DT"))
+                    else if (tmp.Id.Contains("DT"))
                     {
-                        tmp.type = 2;
-                        if (HomePageViewModel.elencoCampiChiave.Contains(tmp.id))
+                        tmp.TipoCampo = 2;
+                        if (HomePageViewModel.elencoCampiChiave.Contains(tmp.Id))
                         {
-                            tmp.sequenza = dictStepping.FirstOrDefault(x => x.Value == tmp.id).Key;
+                            tmp.Prog = dictStepping.FirstOrDefault(x => x.Value == tmp.Id).Key;
                         }
                         else
                         {
-                            tmp.sequenza = 0;
+                            tmp.Prog = 0;
                         }
                     }
-                    else if (tmp.id.Contains("CHK")) //type = 0
+                    else if (tmp.Id.Contains("CHK")) //type = 0
                     {
-                        tmp.type = 0;
-                        if (HomePageViewModel.elencoCampiChiave.Contains(tmp.id))
+                        tmp.TipoCampo = 0;
+                        if (HomePageViewModel.elencoCampiChiave.Contains(tmp.Id))
                         {
-                            tmp.sequenza = dictStepping.FirstOrDefault(x => x.Value == tmp.id).Key;
+                            tmp.Prog = dictStepping.FirstOrDefault(x => x.Value == tmp.Id).Key;
                         }
                         else
                         {
-                            tmp.sequenza = 0;
+                            tmp.Prog = 0;
                         }
 
                         // The value is "true" only when the name contains ".request". It is stored
                         // as a string, not a bool.
-                        if (tmp.id.Contains(".request"))
+                        if (tmp.Id.Contains(".request"))
                         {
-                            tmp.value = "true";
+                            tmp.Valore = new ValoreCampo { Valore = "true" };
                         }
                         else
                         {
-                            tmp.value = "false";
+                            tmp.Valore = new ValoreCampo { Valore = "false" };
                         }
                     }
-                    else if (tmp.id.Contains("nta")) //type = 3
+                    else if (tmp.Id.Contains("nta")) //type = 3
                     {
-                        tmp.type = 3;
-                        if (HomePageViewModel.elencoCampiChiave.Contains(tmp.id))
+                        tmp.TipoCampo = 3;
+                        if (HomePageViewModel.elencoCampiChiave.Contains(tmp.Id))
                         {
-                            tmp.sequenza = dictStepping.FirstOrDefault(x => x.Value == tmp.id).Key;
+                            tmp.Prog = dictStepping.FirstOrDefault(x => x.Value == tmp.Id).Key;
 
-                            if (tmp.id.Contains("SIG_7"))
+                            if (tmp.Id.Contains("SIG_7"))
                             {
                                 if (dictStepping.Where(x => x.Value == "SIG_9").FirstOrDefault().Value != null)
                                 {
-                                    tmp.sequenza = tmp.sequenza - 2;
+                                    tmp.Prog = tmp.Prog - 2;
                                 }
                                 
                             }
@@ -435,31 +431,31 @@ namespace BelraTix.ViewModel
                         }
                         else
                         {
-                            tmp.sequenza = 0;
+                            tmp.Prog = 0;
                         }
                     }
-                    else if (tmp.id.Contains("TXT")) //type = 1
+                    else if (tmp.Id.Contains("TXT")) //type = 1
                     {
-                        tmp.type = 1;
-                        if (HomePageViewModel.elencoCampiChiave.Contains(tmp.id))
+                        tmp.TipoCampo = 1;
+                        if (HomePageViewModel.elencoCampiChiave.Contains(tmp.Id))
                         {
-                            tmp.sequenza = dictStepping.FirstOrDefault(x => x.Value == tmp.id).Key;
+                            tmp.Prog = dictStepping.FirstOrDefault(x => x.Value == tmp.Id).Key;
                         }
                         else
                         {
-                            tmp.sequenza = 0;
+                            tmp.Prog = 0;
                         }
                     }
 
                     // The match is a substring test on the dotted name, so both "X.required" and
                     // "X_required" set required.
-                    if (tmp.id.Contains(".required"))
+                    if (tmp.Id.Contains(".required"))
                     {
-                        tmp.required = true;
+                        tmp.Obbligatorio = true;
                     }
                     else
                     {
-                        tmp.required = false;
+                        tmp.Obbligatorio = false;
                     }
                     dim.Add(tmp);
                 }

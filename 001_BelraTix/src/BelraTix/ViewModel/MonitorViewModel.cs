@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using BelraTix.Utility;
 using BelraTix.Utility.File;
-using BelraTix.Infrastructure.PdfHelper.Correnti;
 
 namespace BelraTix.ViewModel
 {

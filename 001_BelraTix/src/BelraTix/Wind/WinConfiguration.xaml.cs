@@ -4,7 +4,6 @@ using System.Windows.Media;
 using GongSolutions.Wpf.DragDrop;
 using BelraTix.Infrastructure;
 using BelraTix.UserControls;
-using BelraTix.Utility.LogDebug;
 using BelraTix.ViewModel;
 
 namespace BelraTix.Wind

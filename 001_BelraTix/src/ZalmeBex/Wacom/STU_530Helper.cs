@@ -42,7 +42,7 @@ namespace ZalmeBex.Wacom
         /// field it builds the signature-capture screen instead of the page view. Here OffsetX
         /// carries the vertical scroll position and OffsetY the height of the visible band.
         /// </summary>
-        private static bool cci(IEnumerable<TabletPage> pages, int pageIndex, int offset, int height, IEnumerable<TabletField> fields, TabletField targetField = null, WizardParams parameters = null)
+        internal static bool cci(IEnumerable<TabletPage> pages, int pageIndex, int offset, int height, IEnumerable<TabletField> fields, TabletField targetField = null, WizardParams parameters = null)
         {
             RenderRequest request = new RenderRequest();
             request.Pages = pages;
@@ -69,7 +69,7 @@ namespace ZalmeBex.Wacom
             if (request.TargetField != null)
             {
                 request.PageIndex = gs.efu(request.TargetField);
-                request.OffsetX = request.TargetField.Bounds.Y + request.TargetField.Bounds.Height / 2 - request.OffsetY / 2;
+                request.OffsetX = request.TargetField.Boundary.Y + request.TargetField.Boundary.Height / 2 - request.OffsetY / 2;
             }
 
             // This check runs after the target-field override, so an index taken from the field is
@@ -105,7 +105,7 @@ namespace ZalmeBex.Wacom
                         {
                             // A field is drawn when its top or its bottom falls inside the visible
                             // band, from OffsetX to OffsetX + OffsetY.
-                            if (gv.ega(field.Bounds, request.OffsetX) || gv.ega(field.Bounds, request.OffsetX + request.OffsetY))
+                            if (gv.ega(field.Boundary, request.OffsetX) || gv.ega(field.Boundary, request.OffsetX + request.OffsetY))
                             {
                                 if (fx.eee(field) == 0 && fy.eeg(field) != null)
                                 {
@@ -114,8 +114,8 @@ namespace ZalmeBex.Wacom
                                         // Field Y is in page coordinates. Subtracting the scroll
                                         // offset moves it into the coordinates of the visible
                                         // band.
-                                        graphics.DrawImage(fieldImage, field.Bounds.X, field.Bounds.Y - request.OffsetX, field.Bounds.Width, field.Bounds.Height);
-                                        graphics.DrawRectangle(gl.efg(), field.Bounds.X, field.Bounds.Y - request.OffsetX, field.Bounds.Width, field.Bounds.Height);
+                                        graphics.DrawImage(fieldImage, field.Boundary.X, field.Boundary.Y - request.OffsetX, field.Boundary.Width, field.Boundary.Height);
+                                        graphics.DrawRectangle(gl.efg(), field.Boundary.X, field.Boundary.Y - request.OffsetX, field.Boundary.Width, field.Boundary.Height);
                                     }
                                     // A field that already holds an image is finished here and
                                     // gets no further drawing.
@@ -127,14 +127,14 @@ namespace ZalmeBex.Wacom
                                     {
                                         using (Image fieldImage = gb.eem(ga.eek(fz.eei(fy.eeg(field)))))
                                         {
-                                            graphics.DrawImage(fieldImage, field.Bounds.X, field.Bounds.Y - request.OffsetX, field.Bounds.Width, field.Bounds.Height);
-                                            graphics.DrawRectangle(gl.efg(), field.Bounds.X, field.Bounds.Y - request.OffsetX, field.Bounds.Width, field.Bounds.Height);
+                                            graphics.DrawImage(fieldImage, field.Boundary.X, field.Boundary.Y - request.OffsetX, field.Boundary.Width, field.Boundary.Height);
+                                            graphics.DrawRectangle(gl.efg(), field.Boundary.X, field.Boundary.Y - request.OffsetX, field.Boundary.Width, field.Boundary.Height);
                                         }
                                         continue;
                                     }
                                     if (hasImageFields)
                                     {
-                                        graphics.DrawRectangle(gl.efg(), field.Bounds.X, field.Bounds.Y - request.OffsetX, field.Bounds.Width, field.Bounds.Height);
+                                        graphics.DrawRectangle(gl.efg(), field.Boundary.X, field.Boundary.Y - request.OffsetX, field.Boundary.Width, field.Boundary.Height);
                                     }
                                 }
                                 else if (fx.eee(field) == 2)
@@ -142,20 +142,20 @@ namespace ZalmeBex.Wacom
                                     if (!hasImageFields)
                                     {
                                         Brush brush = field.Required ? requiredBrush : optionalBrush;
-                                        gz.egi(graphics, brush, field.Bounds.X - 4, field.Bounds.Y - request.OffsetX - 2, ResourceArrays.GetIntValue(11), ResourceArrays.GetIntValue(11));
+                                        gz.egi(graphics, brush, field.Boundary.X - 4, field.Boundary.Y - request.OffsetX - 2, ResourceArrays.GetIntValue(11), ResourceArrays.GetIntValue(11));
                                     }
                                     else
                                     {
                                         if (gf.eeu(field) != null)
                                         {
-                                            Rectangle rect = field.Bounds;
+                                            Rectangle rect = field.Boundary;
                                             ha.egk(ref rect, rect.Y - request.OffsetX);
                                             StringFormat format = gh.eey();
                                             gi.efa(format, StringAlignment.Center);
                                             gj.efc(format, StringAlignment.Near);
                                             gk.efe(graphics, gf.eeu(field), font, textBrush, gg.eew(rect), format);
                                         }
-                                        graphics.DrawRectangle(gl.efg(), field.Bounds.X, field.Bounds.Y - request.OffsetX, field.Bounds.Width, field.Bounds.Height);
+                                        graphics.DrawRectangle(gl.efg(), field.Boundary.X, field.Boundary.Y - request.OffsetX, field.Boundary.Width, field.Boundary.Height);
                                     }
                                 }
                             }
@@ -208,7 +208,7 @@ namespace ZalmeBex.Wacom
                 {
                     if (gs.efu(field) == request.PageIndex)
                     {
-                        if (gv.ega(field.Bounds, request.OffsetX) || gv.ega(field.Bounds, request.OffsetX + request.OffsetY))
+                        if (gv.ega(field.Boundary, request.OffsetX) || gv.ega(field.Boundary, request.OffsetX + request.OffsetY))
                         {
                             switch (fx.eee(field))
                             {
@@ -221,12 +221,12 @@ namespace ZalmeBex.Wacom
                                         {
                                             continue;
                                         }
-                                        Bitmap placeholder = hg.egw(field.Bounds.Width, field.Bounds.Height);
+                                        Bitmap placeholder = hg.egw(field.Boundary.Width, field.Boundary.Height);
                                         using (Graphics placeholderGraphics = fk.ede(placeholder))
                                         {
-                                            gz.egi(placeholderGraphics, requiredBrush, 0, 0, field.Bounds.Width, field.Bounds.Height);
+                                            gz.egi(placeholderGraphics, requiredBrush, 0, 0, field.Boundary.Width, field.Boundary.Height);
                                         }
-                                        hc.ego(cbo, (ObjectType)ResourceArrays.GetIntValue(12), field.Name, field.Bounds.X, field.Bounds.Y - request.OffsetX, hb.egm(placeholder), null);
+                                        hc.ego(cbo, (ObjectType)ResourceArrays.GetIntValue(12), field.Id, field.Boundary.X, field.Boundary.Y - request.OffsetX, hb.egm(placeholder), null);
                                         continue;
                                     }
                                 case 2:
@@ -246,20 +246,20 @@ namespace ZalmeBex.Wacom
                                         {
                                             checkboxOptions |= (CheckboxOptions)ResourceArrays.GetIntValue(7);
                                         }
-                                        hc.ego(cbo, (ObjectType)ResourceArrays.GetIntValue(8), field.Name, field.Bounds.X, field.Bounds.Y - request.OffsetX, null, checkboxOptions);
+                                        hc.ego(cbo, (ObjectType)ResourceArrays.GetIntValue(8), field.Id, field.Boundary.X, field.Boundary.Y - request.OffsetX, null, checkboxOptions);
                                         continue;
                                     }
                                 case 3:
                                     {
                                         if (fy.eeg(field) == null && !hasImageFields)
                                         {
-                                            Bitmap placeholder = hg.egw(field.Bounds.Width, field.Bounds.Height);
+                                            Bitmap placeholder = hg.egw(field.Boundary.Width, field.Boundary.Height);
                                             using (Graphics placeholderGraphics = fk.ede(placeholder))
                                             {
-                                                Brush brush = hj.ehc(field.Name, StringResources.dwr(36565)) ? requiredBrush : placeholderBrush;
-                                                gz.egi(placeholderGraphics, brush, 0, 0, field.Bounds.Width, field.Bounds.Height);
+                                                Brush brush = hj.ehc(field.Id, StringResources.dwr(36565)) ? requiredBrush : placeholderBrush;
+                                                gz.egi(placeholderGraphics, brush, 0, 0, field.Boundary.Width, field.Boundary.Height);
                                             }
-                                            hc.ego(cbo, (ObjectType)ResourceArrays.GetIntValue(12), field.Name, field.Bounds.X, field.Bounds.Y - request.OffsetX, hb.egm(placeholder), null);
+                                            hc.ego(cbo, (ObjectType)ResourceArrays.GetIntValue(12), field.Id, field.Boundary.X, field.Boundary.Y - request.OffsetX, hb.egm(placeholder), null);
                                         }
                                         continue;
                                     }
@@ -449,7 +449,7 @@ namespace ZalmeBex.Wacom
                 {
                     foreach (TabletField tabletField in il.ejc(context))
                     {
-                        if (hj.ehc(ir.ejm(context).Name, StringResources.dwr(35301)) && fy.eeg(tabletField) == null && hj.ehc(tabletField.Name, StringResources.dwr(35301)))
+                        if (hj.ehc(ir.ejm(context).Id, StringResources.dwr(35301)) && fy.eeg(tabletField) == null && hj.ehc(tabletField.Id, StringResources.dwr(35301)))
                         {
                             ix.ejw(tabletField, fy.eeg(ir.ejm(context)));
                         }
@@ -465,7 +465,7 @@ namespace ZalmeBex.Wacom
                         // This finds the current field among the signature fields and takes the
                         // one after it. When the current field is last, the second MoveNext fails
                         // and nextField stays null.
-                        if (hi.eha(signatureFields.Current.Name, ir.ejm(context).Name) && signatureFields.MoveNext())
+                        if (hi.eha(signatureFields.Current.Id, ir.ejm(context).Id) && signatureFields.MoveNext())
                         {
                             nextField = signatureFields.Current;
                             break;
@@ -502,7 +502,7 @@ namespace ZalmeBex.Wacom
                     IEnumerator<TabletField> textFields = il.ejc(context).Where(FieldPredicates.isTextField ?? (FieldPredicates.isTextField = FieldPredicates.Instance.cds)).GetEnumerator();
                     while (textFields.MoveNext())
                     {
-                        if (hi.eha(textFields.Current.Name, ir.ejm(context).Name))
+                        if (hi.eha(textFields.Current.Id, ir.ejm(context).Id))
                         {
                             if (!textFields.MoveNext())
                             {
@@ -649,14 +649,14 @@ namespace ZalmeBex.Wacom
 
         internal class NavigationContext
         {
-            private IEnumerable<TabletPage> pages;
-            private int currentPage;
+            internal IEnumerable<TabletPage> pages;
+            internal int currentPage;
             private Image pageImage;
-            private int offset;
-            private int height;
-            private IEnumerable<TabletField> fields;
-            private TabletField currentField;
-            private WizardParams parameters;
+            internal int offset;
+            internal int height;
+            internal IEnumerable<TabletField> fields;
+            internal TabletField currentField;
+            internal WizardParams parameters;
 
             public int PageIndex { get; set; }
 

@@ -101,6 +101,11 @@ namespace BelraTix.service.Controller
         /// Null until the field has been filled in.
         /// </summary>
         private ValoreCampo valore;
+
+        /// <summary>
+        /// Altezza della pagina meno l'altezza del campo
+        /// </summary>
+        public Int32 YAppoggio { get; set; }
     }
 
     /// <summary>

@@ -6,6 +6,8 @@ using System.Security.Permissions;
 using System.Drawing;
 using BelraTix.ViewModel;
 using BelraTix.service.Controller;
+using BelraTix.signature;
+using System.Collections.Generic;
 
 namespace BelraTix.service.Form
 {
@@ -109,5 +111,49 @@ namespace BelraTix.service.Form
         /// True per utilizzare i dati biometrici nella firma
         /// </summary>
         public Boolean UseBiometricData { get; set; }
+
+        private static SignService instance;
+
+        /// <summary>
+        /// Il servizio è uno solo: logger e pagina principale sono quelli della prima richiesta.
+        /// </summary>
+        public static SignService getInstance(ILogger logger, HomePageViewModel homePageViewModel)
+        {
+            if (instance == null)
+            {
+                instance = new SignService();
+                instance.logger = logger;
+                instance.homePageViewModel = homePageViewModel;
+            }
+            return instance;
+        }
+
+        /// <summary>
+        /// Indice della chiave, scelto in base all'utente Windows
+        /// </summary>
+        public int KeyIdx { get; set; }
+
+        /// <summary>
+        /// Formato della firma
+        /// </summary>
+        public AdesType AdesType { get; set; }
+
+        /// <summary>
+        /// Uso dell'impronta digitale
+        /// </summary>
+        public Fingerprint Fingerprint { get; set; }
+
+        public bool AllOrNone { get; set; }
+
+        /// <summary>
+        /// Crea la form della STU 530, vi avvia la firma dei campi sulle pagine e la mostra.
+        /// </summary>
+        public FormSTU_530 signDocument(List<Campo> campi, List<Pagine> pagine, List<Campo> campiRiposizionati, bool demo, bool removeMargin, bool notificaTSP, bool verificaFirmaCAdES)
+        {
+            FormSTU_530 form = new FormSTU_530();
+            form.InitSign(campi, pagine, null, false, false, null);
+            form.Show();
+            return form;
+        }
     }
 }

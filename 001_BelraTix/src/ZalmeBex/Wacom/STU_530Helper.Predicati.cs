@@ -1,0 +1,124 @@
+using Florentis;
+
+namespace ZalmeBex.Wacom
+{
+    public static partial class STU_530Helper
+    {
+        /// <summary>
+        /// Controllo della tavoletta su cui ogni schermata viene costruita. Finché è null, cci non
+        /// mostra nulla.
+        /// </summary>
+        private static AxWizCtl cbo;
+
+        internal sealed partial class FieldPredicates
+        {
+            static FieldPredicates()
+            {
+                Instance = new FieldPredicates();
+            }
+
+            /// <summary>
+            /// Campo immagine (foto o sigillo).
+            /// </summary>
+            internal bool cdo(TabletField field)
+            {
+                return field.Type == 3;
+            }
+
+            /// <summary>
+            /// Campo firma che contiene già una firma.
+            /// </summary>
+            internal bool cdq(TabletField field)
+            {
+                return field.Type == 0 && field.SignImageBase64 != null;
+            }
+
+            /// <summary>
+            /// Campo firma.
+            /// </summary>
+            internal bool cdr(TabletField field)
+            {
+                return field.Type == 0;
+            }
+
+            /// <summary>
+            /// Campo di testo.
+            /// </summary>
+            internal bool cds(TabletField field)
+            {
+                return field.Type == 1;
+            }
+
+            /// <summary>
+            /// Campo obbligatorio, non di firma, ancora vuoto.
+            /// </summary>
+            internal bool cdt(TabletField field)
+            {
+                return field.Required && field.Type != 0 && field.Value == null && field.SignImageBase64 == null;
+            }
+
+            /// <summary>
+            /// Primo campo firma ancora da firmare.
+            /// </summary>
+            internal bool cdu(TabletField field)
+            {
+                return field.Type == 0 && field.SignImageBase64 == null;
+            }
+
+            /// <summary>
+            /// Campo firma ancora da firmare.
+            /// </summary>
+            internal bool cdv(TabletField field)
+            {
+                return field.Type == 0 && field.SignImageBase64 == null;
+            }
+
+            /// <summary>
+            /// Campo firma da selezionare per la firma in sequenza.
+            /// </summary>
+            internal bool cdw(TabletField field)
+            {
+                return field.Type == 0 && field.SignImageBase64 == null;
+            }
+
+            /// <summary>
+            /// Campo obbligatorio, non di firma, ancora da compilare prima di aprire una firma.
+            /// </summary>
+            internal bool cdx(TabletField field)
+            {
+                return field.Required && field.Type != 0 && field.Value == null && field.SignImageBase64 == null;
+            }
+        }
+
+        internal sealed partial class RenderRequest
+        {
+            /// <summary>
+            /// Gestore dei tocchi della schermata costruita da questa richiesta: passa a cci la
+            /// pagina, la banda visibile, i campi e i parametri della richiesta.
+            /// </summary>
+            internal void ceg(object ctl, object id, object type)
+            {
+                NavigationContext context = new NavigationContext();
+                context.pages = Pages;
+                context.currentPage = PageIndex;
+                context.offset = OffsetX;
+                context.height = OffsetY;
+                context.fields = Fields;
+                context.currentField = TargetField;
+                context.parameters = Parameters;
+                cci(ctl, id, type, context);
+            }
+        }
+
+        internal sealed partial class CommandInfo
+        {
+            /// <summary>
+            /// Vero per il campo il cui nome è quello dell'oggetto toccato.
+            /// </summary>
+            internal bool cem(TabletField field)
+            {
+                return field.Id == Name;
+            }
+        }
+    }
+}
