@@ -197,6 +197,22 @@ namespace BelraTix.ViewModel
 
         #endregion
 
+        /// <summary>
+        /// La finestra passata è quella da cui i controlli leggono messaggi e nomi degli elementi.
+        /// Salva scrive il file solo se i controlli del layout passano.
+        /// </summary>
+        public WinConfigurationViewModel(Window finestra)
+        {
+            wLoaded = finestra;
+            salvaImpostazioniCommand_Key = new RelayCommand(() =>
+            {
+                if (CheckImputazioneLayout())
+                {
+                    ScriviFileConfigurazioni();
+                }
+            });
+        }
+
         #region Proprietà
         /// <summary>
         /// Like every property in this class, the setter only stores the value and raises no change

@@ -5,6 +5,9 @@ namespace BelraTix.Wind
 {
     public partial class GestioneAllegati : Window
     {
-     
+        public GestioneAllegati()
+        {
+            InitializeComponent();
+        }
     }
 }

@@ -13,6 +13,11 @@ namespace BelraTix.Wind
     /// </summary>
     public partial class WinConfiguration
     {
+        public WinConfiguration()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// Public field and property share this brush; writing either one raises no change
         /// notification.
