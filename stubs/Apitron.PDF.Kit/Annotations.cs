@@ -1,10 +1,15 @@
 // Stand-in for Apitron PDF Kit, backed by PDFsharp: each annotation becomes a PDF annotation
 // dictionary on its page.
 using System;
+using System.IO;
+using System.Text;
 using Apitron.PDF.Kit.FixedLayout;
 using Apitron.PDF.Kit.FixedLayout.Resources.XObjects;
+using Apitron.PDF.Kit.FlowLayout.Content;
 using Apitron.PDF.Kit.Interactive.Forms;
+using PdfSharp.Drawing;
 using PdfSharp.Pdf;
+using PdfSharp.Pdf.Advanced;
 
 namespace Apitron.PDF.Kit.Interactive.Annotations
 {
@@ -130,9 +135,37 @@ namespace Apitron.PDF.Kit.Interactive.Annotations
             _field = field;
         }
 
+        // The widget dictionary, in the document it was read from or added to.
+        internal PdfDictionary Dictionary { get; set; }
+
         internal override void Fill(PdfDictionary dict, PdfPage page)
         {
+            Dictionary = dict;
             _field.AddWidget(this, dict, page.Owner);
+        }
+
+        // The image (PNG, JPEG or BMP bytes), drawn over the whole widget, becomes its normal
+        // appearance (/AP /N).
+        public void SetImage(byte[] image)
+        {
+            PdfDocument document = Dictionary.Owner;
+            var pdfImage = new PdfImage(document, XImage.FromStream(new MemoryStream(image)));
+            document.Internals.AddObject(pdfImage);
+            var xObjects = new PdfDictionary(document);
+            xObjects.Elements.SetReference("/Im0", pdfImage);
+            var resources = new PdfDictionary(document);
+            resources.Elements["/XObject"] = xObjects;
+
+            var form = new PdfDictionary(document);
+            document.Internals.AddObject(form);
+            form.Elements.SetName("/Type", "/XObject");
+            form.Elements.SetName("/Subtype", "/Form");
+            form.Elements.SetRectangle("/BBox", new Boundary(0, 0, Boundary.Width, Boundary.Height).ToRectangle());
+            form.Elements["/Resources"] = resources;
+            form.CreateStream(Encoding.ASCII.GetBytes($"q {TextBlock.N(Boundary.Width)} 0 0 {TextBlock.N(Boundary.Height)} 0 0 cm /Im0 Do Q"));
+            var appearance = new PdfDictionary(document);
+            appearance.Elements.SetReference("/N", form);
+            Dictionary.Elements["/AP"] = appearance;
         }
     }
 }

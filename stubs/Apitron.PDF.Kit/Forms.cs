@@ -138,7 +138,7 @@ namespace Apitron.PDF.Kit.Interactive.Forms
         {
             if (widget?.Elements.GetName("/Subtype") == "/Widget")
             {
-                _widgets.Add(new SignatureFieldView(this, Boundary.From(widget.Elements.GetRectangle("/Rect"))));
+                _widgets.Add(new SignatureFieldView(this, Boundary.From(widget.Elements.GetRectangle("/Rect"))) { Dictionary = widget });
             }
         }
 

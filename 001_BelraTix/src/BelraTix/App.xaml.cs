@@ -1,9 +1,13 @@
 using System;
+using System.Configuration;
+using System.IO;
 using System.Windows;
 using System.IO.Compression;
 using System.Windows.Forms;
 
 using BelraTix.server;
+using BelraTix.server.UI;
+using BelraTix.ViewModel;
 using MenuItem = System.Windows.Controls.MenuItem;
 using ProgressBar = System.Windows.Controls.ProgressBar;
 
@@ -36,5 +40,16 @@ namespace BelraTix
         /// Nome del file di log
         /// </summary>
         public static String nomeFileLog = "logRalsario.txt";
+
+        /// <summary>
+        /// DirDocumentiFirmati viene dal file di configurazione (relativa alla cartella dell'eseguibile);
+        /// gli argomenti, i documenti da firmare, passano alla pagina principale.
+        /// </summary>
+        protected override void OnStartup(StartupEventArgs e)
+        {
+            base.OnStartup(e);
+            SuperViewModel.DirDocumentiFirmati = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["DirDocumentiFirmati"]);
+            WindowSetting.PvmHomePage.AvviaConArgomenti(e.Args);
+        }
     }
 }

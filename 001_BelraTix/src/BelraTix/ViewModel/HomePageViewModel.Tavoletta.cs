@@ -1,15 +1,28 @@
+using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Diagnostics;
+using System.IO;
+using System.Linq;
 using System.Windows;
+using System.Xml.Serialization;
 using Apitron.PDF.Kit.Interactive.Forms;
+using BelraTix.server;
 using BelraTix.service.Controller;
 using BelraTix.Utility.File;
+using GalaSoft.MvvmLight.Command;
 
 namespace BelraTix.ViewModel
 {
     public partial class HomePageViewModel
     {
+        public HomePageViewModel()
+        {
+            TavolettaCommand = new RelayCommand(VaiSuTavoletta_STU_5);
+            ConfigurationCommand = new RelayCommand(ApriConfigurazione);
+            AllegaCommand = new RelayCommand(ApriGestioneAllegati);
+        }
+
         /// <summary>
         /// File allegati, riconosciuti dal nome.
         /// </summary>
@@ -104,6 +117,63 @@ namespace BelraTix.ViewModel
         private bool GestioneDemoCampi()
         {
             return ModalitaDemo;
+        }
+
+        /// <summary>
+        /// Avvio con argomenti (BelraTix.exe "a.pdf" "b.pdf"): apre il primo documento, gli altri
+        /// attendono nella coda.
+        /// </summary>
+        public void AvviaConArgomenti(string[] args)
+        {
+            argomenti = args;
+            runWithArguments = argomenti.Length > 0;
+            fileDaFirmare = argomenti.ToList();
+            codaFile = new Queue<string>(fileDaFirmare);
+            ApriProssimoDocumento();
+        }
+
+        /// <summary>
+        /// Apre il documento in testa alla coda: pagine dal Rasterizer, campi dal Kit.
+        /// </summary>
+        private void ApriProssimoDocumento()
+        {
+            if (codaFile.Count == 0)
+            {
+                return;
+            }
+            percorsoFileCorrente = codaFile.Dequeue();
+            nomeFileCorrente = Path.GetFileName(percorsoFileCorrente);
+            streamDocumento = new MemoryStream(File.ReadAllBytes(percorsoFileCorrente));
+            Document = new Apitron.PDF.Rasterizer.Document(streamDocumento);
+            FixDocument = new Apitron.PDF.Kit.FixedDocument(streamDocumento);
+        }
+
+        /// <summary>
+        /// Fine della sessione di firma. Con Ok le firme vanno nei campi del documento, salvato col suo
+        /// nome in DirDocumentiFirmati, e dopo di esso &lt;nome&gt;.status.xml, lo stato della sessione;
+        /// poi si apre il documento che segue nella coda.
+        /// </summary>
+        public void ConcludiFirma(FormSTU_530 form)
+        {
+            if (!form.OkClicked)
+            {
+                return;
+            }
+            var campiFirma = FixDocument.AcroForm.Fields.OfType<SignatureField>().ToList();
+            foreach (Campo campo in form.GetSignedFields().Campi.Where(c => !string.IsNullOrEmpty(c.Valore?.FirmaImgBase64)))
+            {
+                campiFirma.First(f => Name.Get(f).Replace("_", ".") == campo.Id).Widgets[0].SetImage(Convert.FromBase64String(campo.Valore.FirmaImgBase64));
+            }
+            pathDocumentoFirmato = Path.Combine(DirDocumentiFirmati, nomeFileCorrente);
+            using (var file = File.Create(pathDocumentoFirmato))
+            {
+                FixDocument.Save(file);
+            }
+            using (var file = File.Create(Path.ChangeExtension(pathDocumentoFirmato, ".status.xml")))
+            {
+                new XmlSerializer(typeof(FirmaInfoStato)).Serialize(file, form.GetStatus());
+            }
+            ApriProssimoDocumento();
         }
     }
 }

@@ -146,12 +146,14 @@ namespace BelraTix.service.Form
         public bool AllOrNone { get; set; }
 
         /// <summary>
-        /// Crea la form della STU 530, vi avvia la firma dei campi sulle pagine e la mostra.
+        /// Crea la form della STU 530, vi avvia la firma dei campi sulle pagine e la mostra; chiusa la
+        /// form, la pagina principale ne conclude la firma.
         /// </summary>
         public FormSTU_530 signDocument(List<Campo> campi, List<Pagine> pagine, List<Campo> campiRiposizionati, bool demo, bool removeMargin, bool notificaTSP, bool verificaFirmaCAdES)
         {
             FormSTU_530 form = new FormSTU_530();
             form.InitSign(campi, pagine, null, false, false, null);
+            form.FormClosed += (mittente, e) => homePageViewModel.ConcludiFirma(form);
             form.Show();
             return form;
         }
