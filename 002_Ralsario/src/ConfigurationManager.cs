@@ -11,7 +11,7 @@ namespace Ralsario
     /// </summary>
     public class ConfigurationManager
     {
-        public ILogger Logger { get; set; }
+        public ILogger Logger { get; }
 
         public string DirDaFirmare { get; set; }
 

@@ -89,17 +89,3 @@ namespace Apitron.PDF.Kit.FixedLayout.PageProperties
     }
 }
 
-// Namespaces the callers import without using a type from them.
-namespace Apitron.PDF.Kit.Graphics
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace Apitron.Common.Geometry
-{
-    internal static class NamespaceMarker
-    {
-    }
-}

@@ -1,9 +1,8 @@
 // Stand-in for the Florentis signature SDK (the driver of the signature tablet), which no registry here
 // serves. It holds the types that BelraTix names and the members that its code calls; there is no
-// tablet behind them: the wizard control keeps the objects of its screen, and no pen ever signs, so a
+// tablet behind them: the wizard control shows nothing and reports no tap, and no pen ever signs, so a
 // signature is never captured.
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -67,16 +66,11 @@ namespace Florentis
     /// </summary>
     public class AxWizCtl
     {
-        private readonly List<object[]> oggetti = new List<object[]>();
-        private Font font;
-        private WizardCallback callback;
-
         /// <summary>
         /// Svuota la schermata.
         /// </summary>
         public void Reset()
         {
-            oggetti.Clear();
         }
 
         /// <summary>
@@ -84,7 +78,6 @@ namespace Florentis
         /// </summary>
         public void SetFont(Font font)
         {
-            this.font = font;
         }
 
         /// <summary>
@@ -92,15 +85,13 @@ namespace Florentis
         /// </summary>
         public void AddObject(ObjectType type, string id, object x, object y, object data, object options)
         {
-            oggetti.Add(new object[] { type, id, x, y, data, options, font });
         }
 
         /// <summary>
-        /// Riceverà i tocchi sulla schermata.
+        /// Riceverà i tocchi sulla schermata: senza tavoletta non ne arriva nessuno.
         /// </summary>
         public void SetEventHandler(WizardCallback callback)
         {
-            this.callback = callback;
         }
 
         /// <summary>
