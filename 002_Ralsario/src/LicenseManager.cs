@@ -88,9 +88,15 @@ namespace Ralsario
                 return false;
             }
 
+            // Una licenza che non si decripta (risultato vuoto) è rifiutata.
+            if (string.IsNullOrEmpty(valoreLicenza))
+            {
+                Logger?.Error("Licenza non valida: decriptazione fallita");
+                return false;
+            }
+
             // Expected fields, separated by ';': holder, creation date, expiry date, warning days,
-            // demo flag, maintenance flag, product-pairing flag. A failed decrypt yields an empty
-            // string, giving one field, so index 1 onward throws.
+            // demo flag, maintenance flag, product-pairing flag.
             ArrLicenza = valoreLicenza.Split(';');
 
             Logger?.Info("--- Dati Licenza ---");

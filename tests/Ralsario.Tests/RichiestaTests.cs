@@ -33,11 +33,20 @@ namespace Ralsario.Tests
             return new RequestManager(config, new PdfCompositionManager(logger)).Parse(new RequestData { SID = sid, IP_CLI = "127.0.0.1", UID = "utente", Pdf = pdf });
         }
 
-        [Fact]
-        public async System.Threading.Tasks.Task RichiestaSenzaLicenzaRifiutata()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public async System.Threading.Tasks.Task RichiestaSenzaLicenzaRifiutata(bool licenzaNonDecriptabile)
         {
             using (var servizio = new Servizio())
             {
+                if (licenzaNonDecriptabile)
+                {
+                    // Base64 di 64 byte che non sono una licenza criptata.
+                    var licenze = Directory.CreateDirectory(Path.Combine(servizio.Dir, "BelraTix", "Licenze")).FullName;
+                    var bytes = Enumerable.Range(0, 64).Select(i => (byte)i).ToArray();
+                    File.WriteAllText(Path.Combine(licenze, "Licenza.xml"), "<Licenza>" + Convert.ToBase64String(bytes) + "</Licenza>");
+                }
                 servizio.Avvia();
                 var corpo = new JavaScriptSerializer().Serialize(new RequestData { SID = "s1", IP_CLI = "127.0.0.1", UID = "u", Pdf = new[] { Pdf64, Pdf64 } });
                 using (var client = new HttpClient())
