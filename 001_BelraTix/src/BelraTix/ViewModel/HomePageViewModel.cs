@@ -478,14 +478,14 @@ namespace BelraTix.ViewModel
             if (Current.WindowsUserName.Equals("DSV") || Current.WindowsUserName.Equals("MIUR-AGENTI"))
                 removeMargin = true;
 
-            formSTU530 = signService.signDocument(dim, pagine, campiRiposizionam,GestioneDemoCampi(), removeMargin, Current.NotificaTSP, Current.VerificaFirmaCAdES);
-
-            // The static floater is created only once, after the first signDocument call. Later
-            // sessions reuse it.
+            // The static floater, which holds the tablet's controls, is created only once, before
+            // the first signDocument call, whose session starts on them. Later sessions reuse it.
             if (FormSTU_530.Floater == null)
             {
                 FormSTU_530.initSig();
             }
+
+            formSTU530 = signService.signDocument(dim, pagine, campiRiposizionam,GestioneDemoCampi(), removeMargin, Current.NotificaTSP, Current.VerificaFirmaCAdES);
         }
         #endregion
 

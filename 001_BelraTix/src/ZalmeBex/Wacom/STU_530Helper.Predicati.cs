@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using Florentis;
+using BelraTix.ViewModel;
 
 namespace ZalmeBex.Wacom
 {
@@ -9,6 +11,19 @@ namespace ZalmeBex.Wacom
         /// mostra nulla.
         /// </summary>
         private static AxWizCtl cbo;
+
+        /// <summary>
+        /// Avvio della sessione sulla tavoletta: tiene il controllo delle schermate, quello di firma e
+        /// la pagina principale, poi mostra la prima schermata (pagina 0 dall'alto, alta quanto la
+        /// banda visibile). Da lì i tocchi passano al gestore che cci registra.
+        /// </summary>
+        internal static void Avvia(AxWizCtl wizard, SigCtl firma, HomePageViewModel pagina, IEnumerable<TabletPage> pages, IEnumerable<TabletField> fields, int height, WizardParams parameters)
+        {
+            cbo = wizard;
+            sigCtl = firma;
+            homePageViewModel = pagina;
+            cci(pages, 0, 0, height, fields, null, parameters);
+        }
 
         internal sealed partial class FieldPredicates
         {

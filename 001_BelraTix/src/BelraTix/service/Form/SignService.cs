@@ -151,7 +151,7 @@ namespace BelraTix.service.Form
         /// </summary>
         public FormSTU_530 signDocument(List<Campo> campi, List<Pagine> pagine, List<Campo> campiRiposizionati, bool demo, bool removeMargin, bool notificaTSP, bool verificaFirmaCAdES)
         {
-            FormSTU_530 form = new FormSTU_530();
+            FormSTU_530 form = new FormSTU_530(this, homePageViewModel);
             form.InitSign(campi, pagine, null, false, false, null);
             form.FormClosed += (mittente, e) => homePageViewModel.ConcludiFirma(form);
             form.Show();
