@@ -150,24 +150,27 @@ namespace BelraTix.ViewModel
 
         /// <summary>
         /// Fine della sessione di firma. Con Ok le firme vanno nei campi del documento, salvato col suo
-        /// nome in DirDocumentiFirmati, e dopo di esso &lt;nome&gt;.status.xml, lo stato della sessione;
-        /// poi si apre il documento che segue nella coda.
+        /// nome in DirDocumentiFirmati; con Ok o Annulla si scrive poi &lt;nome&gt;.status.xml, lo stato
+        /// della sessione, e si apre il documento che segue nella coda.
         /// </summary>
         public void ConcludiFirma(FormSTU_530 form)
         {
-            if (!form.OkClicked)
+            if (!form.OkClicked && !form.CancelClicked)
             {
                 return;
             }
-            var campiFirma = FixDocument.AcroForm.Fields.OfType<SignatureField>().ToList();
-            foreach (Campo campo in form.GetSignedFields().Campi.Where(c => !string.IsNullOrEmpty(c.Valore?.FirmaImgBase64)))
-            {
-                campiFirma.First(f => Name.Get(f).Replace("_", ".") == campo.Id).Widgets[0].SetImage(Convert.FromBase64String(campo.Valore.FirmaImgBase64));
-            }
             pathDocumentoFirmato = Path.Combine(DirDocumentiFirmati, nomeFileCorrente);
-            using (var file = File.Create(pathDocumentoFirmato))
+            if (form.OkClicked)
             {
-                FixDocument.Save(file);
+                var campiFirma = FixDocument.AcroForm.Fields.OfType<SignatureField>().ToList();
+                foreach (Campo campo in form.GetSignedFields().Campi.Where(c => !string.IsNullOrEmpty(c.Valore?.FirmaImgBase64)))
+                {
+                    campiFirma.First(f => Name.Get(f).Replace("_", ".") == campo.Id).Widgets[0].SetImage(Convert.FromBase64String(campo.Valore.FirmaImgBase64));
+                }
+                using (var file = File.Create(pathDocumentoFirmato))
+                {
+                    FixDocument.Save(file);
+                }
             }
             using (var file = File.Create(Path.ChangeExtension(pathDocumentoFirmato, ".status.xml")))
             {
