@@ -45,9 +45,10 @@ namespace Ralsario
         {
             if (this.State != null)
             {
-                // The loop checks Terminate only after a request completes, so it exits after the
-                // next incoming request, not immediately.
+                // Closing the listener frees the port and ends the pending wait, so the loop sees
+                // Terminate and exits at once.
                 this.State.Terminate = true;
+                this.State.Listener.Close();
             }
         }
 
@@ -75,44 +76,65 @@ namespace Ralsario
                 return;
             }
 
-            var context = listener.EndGetContext(result);
-
-            // OPTIONS is answered as a CORS preflight allowing only POST; Max-Age 1728000 seconds
-            // is 20 days of browser caching.
-            if (context.Request.HttpMethod == "OPTIONS")
+            // A client that goes away or a listener that is closed makes these calls throw; the
+            // error is logged here, as nothing on a thread-pool callback would catch it.
+            try
             {
-                state?.Config?.Logger?.Info("Ricevuta richiesta OPTIONS...");
-                context.Response.AddHeader("Access-Control-Allow-Origin", state?.Config?.UrlServerFirma??"");
-                context.Response.AddHeader("Access-Control-Allow-Headers", "*");
-                context.Response.AddHeader("Access-Control-Allow-Methods", "POST");
-                context.Response.AddHeader("Access-Control-Max-Age", "1728000");
-                context.Response.Close();
+                var context = listener.EndGetContext(result);
+
+                // OPTIONS is answered as a CORS preflight allowing only POST; Max-Age 1728000 seconds
+                // is 20 days of browser caching.
+                if (context.Request.HttpMethod == "OPTIONS")
+                {
+                    state?.Config?.Logger?.Info("Ricevuta richiesta OPTIONS...");
+                    context.Response.AddHeader("Access-Control-Allow-Origin", state?.Config?.UrlServerFirma??"");
+                    context.Response.AddHeader("Access-Control-Allow-Headers", "*");
+                    context.Response.AddHeader("Access-Control-Allow-Methods", "POST");
+                    context.Response.AddHeader("Access-Control-Max-Age", "1728000");
+                    context.Response.Close();
+                }
+                else
+                {
+                    state?.Config?.Logger?.Info("Ricevuta richiesta POST...");
+                    // A browser always sends the page's origin: only the page at UrlServerFirma, or
+                    // a caller that is not a browser and sends none, reaches ActionRequest.
+                    var origine = context.Request.Headers["Origin"];
+                    if (origine != null && origine != state?.Config?.UrlServerFirma)
+                    {
+                        state?.Config?.Logger?.Error("Richiesta POST da origine non ammessa: " + origine);
+                        context.Response.StatusCode = 403;
+                        context.Response.StatusDescription = "Forbidden";
+                        context.Response.Close();
+                        return;
+                    }
+
+                    string data;
+                    using (var streamReader = new StreamReader(context.Request.InputStream))
+                    {
+                        data = streamReader.ReadToEnd();
+                    }
+
+                    // The response is closed before the action runs, so the caller gets 200 even when
+                    // processing then fails.
+                    context.Response.AppendHeader("Access-Control-Allow-Origin", state?.Config?.UrlServerFirma ?? "");
+                    context.Response.StatusCode = 200;
+                    context.Response.StatusDescription = "OK";
+                    context.Response.Close();
+
+                    try
+                    {
+                        state.ActionRequest?.Invoke(data);
+                        state?.Config?.Logger?.Info("Richiesta elaborata");
+                    }
+                    catch (Exception ex)
+                    {
+                        state?.Config?.Logger?.Error(ex, "Errore su esecuzione azione associata alla richiesta Web");
+                    }
+                }
             }
-            else
+            catch (Exception ex)
             {
-                state?.Config?.Logger?.Info("Ricevuta richiesta POST...");
-                string data;
-                using (var streamReader = new StreamReader(context.Request.InputStream))
-                {
-                    data = streamReader.ReadToEnd();
-                }
-
-                // The response is closed before the action runs, so the caller gets 200 even when
-                // processing then fails.
-                context.Response.AppendHeader("Access-Control-Allow-Origin", "*");
-                context.Response.StatusCode = 200;
-                context.Response.StatusDescription = "OK";
-                context.Response.Close();
-
-                try
-                {
-                    state.ActionRequest?.Invoke(data);
-                    state?.Config?.Logger?.Info("Richiesta elaborata");
-                }
-                catch (Exception ex)
-                {
-                    state?.Config?.Logger?.Error(ex, "Errore su esecuzione azione associata alla richiesta Web");
-                }
+                state?.Config?.Logger?.Error(ex, "Errore sulla ricezione della richiesta Web");
             }
         }
 

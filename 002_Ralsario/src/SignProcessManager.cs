@@ -54,7 +54,7 @@ namespace Ralsario
             try
             {
                 //utilizzato process.start Utilizzare process.startAndWait se si vuole sincronizzare la chiamata col processo e quindi attendere il termine del processo esterno.
-                var process = Process.Start(info);
+                Process.Start(info)?.Dispose();
                 return true;
             }
             catch (Exception e)

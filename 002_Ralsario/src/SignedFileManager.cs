@@ -1,5 +1,6 @@
 using Ralsario.Helpers;
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Threading.Tasks;
 
@@ -17,6 +18,12 @@ namespace Ralsario
         /// </summary>
         public Action<string, ConfigurationManager> ActionNotify { get; set; }
 
+        /// <summary>
+        /// Last write time already notified for each watched file, so that the several events of
+        /// one write run ActionNotify once.
+        /// </summary>
+        private readonly Dictionary<string, DateTime> Notificati = new Dictionary<string, DateTime>();
+
         public SignedFileManager(ConfigurationManager config)
         {
             Config = config;
@@ -27,16 +34,16 @@ namespace Ralsario
             var watcher = new FileSystemWatcher()
             {
                 Path = Config.DirFirmati,
-                NotifyFilter = NotifyFilters.LastWrite,
+                NotifyFilter = NotifyFilters.LastWrite | NotifyFilters.FileName,
                 Filter = filter,
                 EnableRaisingEvents = true
             };
 
             watcher.Created += new FileSystemEventHandler(OnFileSignedCreated);
-            // Changed is also handled, so one file can raise several notifications, and
-            // ActionNotify can run more than once for the same request; Program runs them one at a
-            // time, so only the first finds the request's files.
+            // Changed is also handled, so one file raises several events; each write of a file is
+            // notified once, and a removed file leaves the list of notified writes.
             watcher.Changed += new FileSystemEventHandler(OnFileSignedCreated);
+            watcher.Deleted += new FileSystemEventHandler(OnFileSignedDeleted);
             Config?.Logger?.Info("Controllo file firmati avviato su " + Config.DirFirmati);
         }
 
@@ -69,6 +76,18 @@ namespace Ralsario
                     return;
                 }
 
+                // The first event to find this write of the file ready notifies it; the others
+                // of the same write stop here.
+                lock (Notificati)
+                {
+                    var scrittura = File.GetLastWriteTimeUtc(dirName);
+                    if (Notificati.TryGetValue(dirName, out DateTime notificata) && notificata == scrittura)
+                    {
+                        return;
+                    }
+                    Notificati[dirName] = scrittura;
+                }
+
                 // The notify task is not awaited, so the watcher thread is freed; its own errors
                 // are logged inside.
                 var task = Task.Run(() =>
@@ -86,6 +105,14 @@ namespace Ralsario
             catch (Exception ex)
             {
                 Config?.Logger?.Error(ex, "Si è verificato un errore sulla lettura dell'aggiunta/modifica del file " + args.FullPath);
+            }
+        }
+
+        private void OnFileSignedDeleted(object sender, FileSystemEventArgs args)
+        {
+            lock (Notificati)
+            {
+                Notificati.Remove(args.FullPath);
             }
         }
     }

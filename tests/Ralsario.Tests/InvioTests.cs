@@ -48,7 +48,13 @@ namespace Ralsario.Tests
             using (var ricevitore = new Ricevitore(servizio.UrlServerFirmati))
             {
                 servizio.Avvia();
-                var files = Richiesta(servizio.DirDaFirmare, servizio.DirFirmati, "s1", true, "fileToSignA", "fileToSignB");
+                var files = Richiesta(servizio.DirDaFirmare, servizio.DirFirmati, "s1", false, "fileToSignA", "fileToSignB");
+                // Il client di firma scrive il file di stato di ogni documento appena lo ha firmato.
+                foreach (var nome in new[] { "fileToSignA", "fileToSignB" })
+                {
+                    File.WriteAllText(Path.Combine(servizio.DirFirmati, nome + Const.statusExt), "<stato>" + nome + "</stato>");
+                    System.Threading.Thread.Sleep(1500);
+                }
 
                 servizio.Attendi(() => ricevitore.Corpi.Count > 0 && !files.Any(File.Exists), "invio e rimozione");
                 System.Threading.Thread.Sleep(2000);
@@ -57,6 +63,8 @@ namespace Ralsario.Tests
                 Assert.Equal("s1", inviato.SID);
                 Assert.Equal(new[] { B64("firmato fileToSignA"), B64("firmato fileToSignB") }, inviato.PDF);
                 Assert.Equal(new[] { B64("<stato>fileToSignA</stato>"), B64("<stato>fileToSignB</stato>") }, inviato.PDFDATA);
+                // Gli altri eventi di uno stesso file di stato non ripetono la notifica.
+                Assert.DoesNotContain("non trovati", servizio.Log);
             }
         }
 

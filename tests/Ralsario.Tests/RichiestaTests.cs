@@ -51,11 +51,30 @@ namespace Ralsario.Tests
                 var corpo = new JavaScriptSerializer().Serialize(new RequestData { SID = "s1", IP_CLI = "127.0.0.1", UID = "u", Pdf = new[] { Pdf64, Pdf64 } });
                 using (var client = new HttpClient())
                 {
+                    // La pagina di un altro sito non arriva all'azione della richiesta.
+                    var altraOrigine = new HttpRequestMessage(HttpMethod.Post, servizio.UrlServer) { Content = new StringContent(corpo) };
+                    altraOrigine.Headers.Add("Origin", "http://altro.example");
+                    Assert.Equal(System.Net.HttpStatusCode.Forbidden, (await client.SendAsync(altraOrigine)).StatusCode);
                     Assert.True((await client.PostAsync(servizio.UrlServer, new StringContent(corpo))).IsSuccessStatusCode);
                 }
 
                 servizio.Attendi(() => servizio.Log.Contains("richiesta di firma rifiutata"), "rifiuto per licenza");
                 Assert.Empty(Directory.GetFiles(servizio.DirDaFirmare));
+            }
+        }
+
+        [Fact]
+        public void StopChiudeIlServerELiberaLaPorta()
+        {
+            config.UrlServer = "http://127.0.0.1:" + Servizio.PortaLibera() + "/";
+            var server = new HttpListenerServer(config);
+            server.Run();
+            server.Stop();
+            Thread.Sleep(500);
+            using (var listener = new System.Net.HttpListener())
+            {
+                listener.Prefixes.Add(config.UrlServer);
+                listener.Start();
             }
         }
 

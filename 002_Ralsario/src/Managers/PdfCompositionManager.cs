@@ -190,9 +190,9 @@ namespace Ralsario.Managers
 
             // 2019/09/27 Testo non va nel foglio
             left = (left < pageBoundary.Left) ? (int)pageBoundary.Left : left;
-            left = (left > pageBoundary.Right) ? (int)pageBoundary.Right - width : left;
+            left = (left + width > pageBoundary.Right) ? (int)pageBoundary.Right - width : left;
             bottom = (bottom < pageBoundary.Bottom) ? (int)pageBoundary.Bottom : bottom;
-            bottom = (bottom > pageBoundary.Top) ? (int)pageBoundary.Top - height : bottom;
+            bottom = (bottom + height > pageBoundary.Top) ? (int)pageBoundary.Top - height : bottom;
            
             Boundary boundary = new Apitron.PDF.Kit.FixedLayout.Boundary(
                 left,
