@@ -78,8 +78,16 @@ namespace BelraTix.Converters
                        System.Windows.Int32Rect.Empty,
                        BitmapSizeOptions.FromEmptyOptions());
 
+            // L'immagine restituita tiene una copia dei pixel: file, bitmap e handle GDI si rilasciano.
+            DeleteObject(hBitmap);
+            bitmap.Dispose();
+            image.Dispose();
+
             return imageSource;
         }
+
+        [System.Runtime.InteropServices.DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
 
         #endregion ExtractImageFromFile
 

@@ -62,7 +62,7 @@ namespace BelraTix.ViewModel
         private Apitron.PDF.Kit.FixedLayout.PageProperties.PageRotate rotazionePagina;
         private SignatureField campoFirma;
         private List<int> pagineConFirme;
-        public Dictionary<int, string> dictStepping;
+        public Dictionary<int, string> dictStepping = new Dictionary<int, string>();
         private bool ImgApriPrimaVolta = true;
         private int stepCorrente;
         private bool steppingAttivo;

@@ -1519,7 +1519,7 @@ namespace BelraTix.ViewModel
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
                     XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42956)))));
-                    bValore = SingletonHolder258.Invoke(this);
+                    bValore = Chk_SalvaAutomaticoIsChecked;
                     XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));

@@ -64,12 +64,16 @@ namespace ZalmeBex.Wacom
 
             // A target field overrides the page index and scroll position so that the field sits
             // in the middle of the visible band. For example, a field at Y 900 with height 100 and
-            // a band of 400 gives 900 + 50 - 200 = 750. The result can be negative or run past the
-            // page end, and it is not clamped here.
+            // a band of 400 gives 900 + 50 - 200 = 750. A field near the top gives a negative
+            // result, which is clamped to 0 here; one past the page end is clamped after signing.
             if (request.TargetField != null)
             {
                 request.PageIndex = gs.efu(request.TargetField);
                 request.OffsetX = request.TargetField.Boundary.Y + request.TargetField.Boundary.Height / 2 - request.OffsetY / 2;
+                if (request.OffsetX < 0)
+                {
+                    request.OffsetX = 0;
+                }
             }
 
             // This check runs after the target-field override, so an index taken from the field is
@@ -165,6 +169,7 @@ namespace ZalmeBex.Wacom
 
                 // The page image is added before the navigation buttons, which are drawn over it.
                 hc.ego(cbo, (ObjectType)ResourceArrays.GetIntValue(12), "", StringResources.dwr(36470), StringResources.dwr(36467), hb.egm(visibleImage), null);
+                visibleImage.Dispose();
                 // The page counter is only shown for documents with more than one page and is
                 // 1-based: the third of five pages shows 3 and 5.
                 if (request.Pages.Count() > 1)
@@ -227,6 +232,7 @@ namespace ZalmeBex.Wacom
                                             gz.egi(placeholderGraphics, requiredBrush, 0, 0, field.Boundary.Width, field.Boundary.Height);
                                         }
                                         hc.ego(cbo, (ObjectType)ResourceArrays.GetIntValue(12), field.Id, field.Boundary.X, field.Boundary.Y - request.OffsetX, hb.egm(placeholder), null);
+                                        placeholder.Dispose();
                                         continue;
                                     }
                                 case 2:
@@ -260,6 +266,7 @@ namespace ZalmeBex.Wacom
                                                 gz.egi(placeholderGraphics, brush, 0, 0, field.Boundary.Width, field.Boundary.Height);
                                             }
                                             hc.ego(cbo, (ObjectType)ResourceArrays.GetIntValue(12), field.Id, field.Boundary.X, field.Boundary.Y - request.OffsetX, hb.egm(placeholder), null);
+                                            placeholder.Dispose();
                                         }
                                         continue;
                                     }
@@ -358,12 +365,13 @@ namespace ZalmeBex.Wacom
             if (hi.eha(text, StringResources.dwr(35223)))
             {
                 // Same as the step above but moves a quarter band. With offset 300 and a band of
-                // 400 the new offset is 200.
+                // 400 the new offset is 200. At the top of a page it shows the previous page's
+                // bottom band, as above.
                 int offset = ig.eis(context) - ih.eiu(context) / 4;
                 if (ig.eis(context) == 0 && ii.eiw(context) > 0)
                 {
                     ij.eiy(context, ii.eiw(context) - 1);
-                    offset = fh.ecy(fd.ecq(ik.eja(context).ElementAt(ii.eiw(context)))) - ih.eiu(context) / 4;
+                    offset = fh.ecy(fd.ecq(ik.eja(context).ElementAt(ii.eiw(context)))) - ih.eiu(context);
                 }
                 if (offset < 0)
                 {
