@@ -70,7 +70,6 @@ namespace Ralsario.Tests
             var server = new HttpListenerServer(config);
             server.Run();
             server.Stop();
-            Thread.Sleep(500);
             using (var listener = new System.Net.HttpListener())
             {
                 listener.Prefixes.Add(config.UrlServer);
