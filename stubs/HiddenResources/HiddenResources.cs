@@ -14,11 +14,6 @@ public static class StringResources
     {
         return id.ToString();
     }
-
-    public static string dwr(int id)
-    {
-        return id.ToString();
-    }
 }
 
 /// <summary>

@@ -215,6 +215,14 @@ internal static class VisibilitySetter
     }
 }
 
+internal static class FontAssigner
+{
+    internal static void Assign(Control control, Font font)
+    {
+        control.Font = font;
+    }
+}
+
 internal static class FontFactory
 {
     internal static Font Create(string familyName, float emSize, FontStyle style, GraphicsUnit unit, byte gdiCharSet)

@@ -7,22 +7,22 @@ namespace ZalmeBex.Wacom
     public static partial class STU_530Helper
     {
         /// <summary>
-        /// Controllo della tavoletta su cui ogni schermata viene costruita. Finché è null, cci non
-        /// mostra nulla.
+        /// Controllo della tavoletta su cui ogni schermata viene costruita. Finché è null,
+        /// BuildScreen non mostra nulla.
         /// </summary>
-        private static AxWizCtl cbo;
+        private static AxWizCtl wizCtl;
 
         /// <summary>
         /// Avvio della sessione sulla tavoletta: tiene il controllo delle schermate, quello di firma e
         /// la pagina principale, poi mostra la prima schermata (pagina 0 dall'alto, alta quanto la
-        /// banda visibile). Da lì i tocchi passano al gestore che cci registra.
+        /// banda visibile). Da lì i tocchi passano al gestore che BuildScreen registra.
         /// </summary>
         internal static void Avvia(AxWizCtl wizard, SigCtl firma, HomePageViewModel pagina, IEnumerable<TabletPage> pages, IEnumerable<TabletField> fields, int height, WizardParams parameters)
         {
-            cbo = wizard;
+            wizCtl = wizard;
             sigCtl = firma;
             homePageViewModel = pagina;
-            cci(pages, 0, 0, height, fields, null, parameters);
+            BuildScreen(pages, 0, 0, height, fields, null, parameters);
         }
 
         internal sealed partial class FieldPredicates
@@ -35,7 +35,7 @@ namespace ZalmeBex.Wacom
             /// <summary>
             /// Campo immagine (foto o sigillo).
             /// </summary>
-            internal bool cdo(TabletField field)
+            internal bool IsImageField(TabletField field)
             {
                 return field.Type == 3;
             }
@@ -43,7 +43,7 @@ namespace ZalmeBex.Wacom
             /// <summary>
             /// Campo firma che contiene già una firma.
             /// </summary>
-            internal bool cdq(TabletField field)
+            internal bool IsSignedField(TabletField field)
             {
                 return field.Type == 0 && field.SignImageBase64 != null;
             }
@@ -51,7 +51,7 @@ namespace ZalmeBex.Wacom
             /// <summary>
             /// Campo firma.
             /// </summary>
-            internal bool cdr(TabletField field)
+            internal bool IsSignatureField(TabletField field)
             {
                 return field.Type == 0;
             }
@@ -59,7 +59,7 @@ namespace ZalmeBex.Wacom
             /// <summary>
             /// Campo di testo.
             /// </summary>
-            internal bool cds(TabletField field)
+            internal bool IsTextField(TabletField field)
             {
                 return field.Type == 1;
             }
@@ -67,7 +67,7 @@ namespace ZalmeBex.Wacom
             /// <summary>
             /// Campo obbligatorio, non di firma, ancora vuoto.
             /// </summary>
-            internal bool cdt(TabletField field)
+            internal bool IsEmptyField(TabletField field)
             {
                 return field.Required && field.Type != 0 && field.Value == null && field.SignImageBase64 == null;
             }
@@ -75,7 +75,7 @@ namespace ZalmeBex.Wacom
             /// <summary>
             /// Primo campo firma ancora da firmare.
             /// </summary>
-            internal bool cdu(TabletField field)
+            internal bool IsFirstField(TabletField field)
             {
                 return field.Type == 0 && field.SignImageBase64 == null;
             }
@@ -83,7 +83,7 @@ namespace ZalmeBex.Wacom
             /// <summary>
             /// Campo firma ancora da firmare.
             /// </summary>
-            internal bool cdv(TabletField field)
+            internal bool IsUnsignedField(TabletField field)
             {
                 return field.Type == 0 && field.SignImageBase64 == null;
             }
@@ -91,7 +91,7 @@ namespace ZalmeBex.Wacom
             /// <summary>
             /// Campo firma da selezionare per la firma in sequenza.
             /// </summary>
-            internal bool cdw(TabletField field)
+            internal bool IsSelectedField(TabletField field)
             {
                 return field.Type == 0 && field.SignImageBase64 == null;
             }
@@ -99,7 +99,7 @@ namespace ZalmeBex.Wacom
             /// <summary>
             /// Campo obbligatorio, non di firma, ancora da compilare prima di aprire una firma.
             /// </summary>
-            internal bool cdx(TabletField field)
+            internal bool IsPendingField(TabletField field)
             {
                 return field.Required && field.Type != 0 && field.Value == null && field.SignImageBase64 == null;
             }
@@ -108,20 +108,20 @@ namespace ZalmeBex.Wacom
         internal sealed partial class RenderRequest
         {
             /// <summary>
-            /// Gestore dei tocchi della schermata costruita da questa richiesta: passa a cci la
+            /// Gestore dei tocchi della schermata costruita da questa richiesta: passa a OnTap la
             /// pagina, la banda visibile, i campi e i parametri della richiesta.
             /// </summary>
-            internal void ceg(object ctl, object id, object type)
+            internal void OnWizardEvent(object ctl, object id, object type)
             {
                 NavigationContext context = new NavigationContext();
                 context.pages = Pages;
                 context.currentPage = PageIndex;
-                context.offset = OffsetX;
-                context.height = OffsetY;
+                context.offset = Offset;
+                context.height = Height;
                 context.fields = Fields;
                 context.currentField = TargetField;
                 context.parameters = Parameters;
-                cci(ctl, id, type, context);
+                OnTap(ctl, id, type, context);
             }
         }
 
@@ -130,7 +130,7 @@ namespace ZalmeBex.Wacom
             /// <summary>
             /// Vero per il campo il cui nome è quello dell'oggetto toccato.
             /// </summary>
-            internal bool cem(TabletField field)
+            internal bool HasName(TabletField field)
             {
                 return field.Id == Name;
             }

@@ -4,10 +4,14 @@ using BelraTix;
 using BelraTix.ViewModel;
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using System.Windows.Forms;
 
 namespace ZalmeBex.Wacom
 {
@@ -39,21 +43,21 @@ namespace ZalmeBex.Wacom
         /// <summary>
         /// Builds one screen of the tablet wizard from the page list and returns false, with
         /// nothing shown, when there are no pages or the page index is out of range. With a target
-        /// field it builds the signature-capture screen instead of the page view. Here OffsetX
-        /// carries the vertical scroll position and OffsetY the height of the visible band.
+        /// field it builds the signature-capture screen instead of the page view. Here Offset
+        /// carries the vertical scroll position and Height the height of the visible band.
         /// </summary>
-        internal static bool cci(IEnumerable<TabletPage> pages, int pageIndex, int offset, int height, IEnumerable<TabletField> fields, TabletField targetField = null, WizardParams parameters = null)
+        internal static bool BuildScreen(IEnumerable<TabletPage> pages, int pageIndex, int offset, int height, IEnumerable<TabletField> fields, TabletField targetField = null, WizardParams parameters = null)
         {
             RenderRequest request = new RenderRequest();
             request.Pages = pages;
             request.PageIndex = pageIndex;
-            request.OffsetX = offset;
-            request.OffsetY = height;
+            request.Offset = offset;
+            request.Height = height;
             request.Fields = fields;
             request.TargetField = targetField;
             request.Parameters = parameters;
-            en.ebm(homePageViewModel, StringResources.dwr(36438));
-            if (cbo == null)
+            Trace.WriteLine(StringResources.GetString(36438));
+            if (wizCtl == null)
             {
                 return false;
             }
@@ -68,11 +72,11 @@ namespace ZalmeBex.Wacom
             // result, which is clamped to 0 here; one past the page end is clamped after signing.
             if (request.TargetField != null)
             {
-                request.PageIndex = gs.efu(request.TargetField);
-                request.OffsetX = request.TargetField.Boundary.Y + request.TargetField.Boundary.Height / 2 - request.OffsetY / 2;
-                if (request.OffsetX < 0)
+                request.PageIndex = request.TargetField.Page;
+                request.Offset = request.TargetField.Boundary.Y + request.TargetField.Boundary.Height / 2 - request.Height / 2;
+                if (request.Offset < 0)
                 {
-                    request.OffsetX = 0;
+                    request.Offset = 0;
                 }
             }
 
@@ -83,83 +87,83 @@ namespace ZalmeBex.Wacom
                 return false;
             }
 
-            gt.efw(cbo);
+            wizCtl.Reset();
 
             if (request.TargetField == null)
             {
-                Image pageImage = fd.ecq(request.Pages.ElementAt(request.PageIndex));
+                Image pageImage = request.Pages.ElementAt(request.PageIndex).ImageResized;
                 if (pageImage == null)
                 {
                     return false;
                 }
-                Image visibleImage = gu.efy(pageImage, request.OffsetX, request.OffsetY);
+                Image visibleImage = ImageBand.Copy(pageImage, request.Offset, request.Height);
                 // The predicate delegate is created once and cached in the static field, so later
                 // calls reuse it. When any image field exists, checkbox and photo fields are drawn
                 // as outlines on the page image instead of being added as separate wizard objects.
-                hasImageFields = request.Fields.Count(FieldPredicates.isImageField ?? (FieldPredicates.isImageField = FieldPredicates.Instance.cdo)) > 0;
+                hasImageFields = request.Fields.Count(FieldPredicates.isImageField ?? (FieldPredicates.isImageField = FieldPredicates.Instance.IsImageField)) > 0;
                 // The graphics, font and brush are disposed before the image is passed to the
                 // wizard, so all drawing is finished first.
-                using (Graphics graphics = fk.ede(visibleImage))
-                using (Font font = fl.edg(StringResources.dwr(36472), ResourceArrays.GetFloatValue(0)))
-                using (SolidBrush textBrush = ef.eaw(fm.edi()))
+                using (Graphics graphics = Graphics.FromImage(visibleImage))
+                using (Font font = new Font(StringResources.GetString(36472), ResourceArrays.GetFloatValue(0)))
+                using (SolidBrush textBrush = new SolidBrush(Color.Black))
                 {
                     foreach (TabletField field in request.Fields)
                     {
-                        if (gs.efu(field) == request.PageIndex)
+                        if (field.Page == request.PageIndex)
                         {
                             // A field is drawn when its top or its bottom falls inside the visible
-                            // band, from OffsetX to OffsetX + OffsetY.
-                            if (gv.ega(field.Boundary, request.OffsetX) || gv.ega(field.Boundary, request.OffsetX + request.OffsetY))
+                            // band, from Offset to Offset + Height.
+                            if (BandRows.Contains(field.Boundary, request.Offset) || BandRows.Contains(field.Boundary, request.Offset + request.Height))
                             {
-                                if (fx.eee(field) == 0 && fy.eeg(field) != null)
+                                if (field.Type == 0 && field.SignImageBase64 != null)
                                 {
-                                    using (Image fieldImage = gb.eem(ga.eek(fz.eei(fy.eeg(field)))))
+                                    using (Image fieldImage = Image.FromStream(new MemoryStream(Convert.FromBase64String(field.SignImageBase64))))
                                     {
                                         // Field Y is in page coordinates. Subtracting the scroll
                                         // offset moves it into the coordinates of the visible
                                         // band.
-                                        graphics.DrawImage(fieldImage, field.Boundary.X, field.Boundary.Y - request.OffsetX, field.Boundary.Width, field.Boundary.Height);
-                                        graphics.DrawRectangle(gl.efg(), field.Boundary.X, field.Boundary.Y - request.OffsetX, field.Boundary.Width, field.Boundary.Height);
+                                        graphics.DrawImage(fieldImage, field.Boundary.X, field.Boundary.Y - request.Offset, field.Boundary.Width, field.Boundary.Height);
+                                        graphics.DrawRectangle(Pens.Black, field.Boundary.X, field.Boundary.Y - request.Offset, field.Boundary.Width, field.Boundary.Height);
                                     }
                                     // A field that already holds an image is finished here and
                                     // gets no further drawing.
                                     continue;
                                 }
-                                if (fx.eee(field) == 3)
+                                if (field.Type == 3)
                                 {
-                                    if (fy.eeg(field) != null)
+                                    if (field.SignImageBase64 != null)
                                     {
-                                        using (Image fieldImage = gb.eem(ga.eek(fz.eei(fy.eeg(field)))))
+                                        using (Image fieldImage = Image.FromStream(new MemoryStream(Convert.FromBase64String(field.SignImageBase64))))
                                         {
-                                            graphics.DrawImage(fieldImage, field.Boundary.X, field.Boundary.Y - request.OffsetX, field.Boundary.Width, field.Boundary.Height);
-                                            graphics.DrawRectangle(gl.efg(), field.Boundary.X, field.Boundary.Y - request.OffsetX, field.Boundary.Width, field.Boundary.Height);
+                                            graphics.DrawImage(fieldImage, field.Boundary.X, field.Boundary.Y - request.Offset, field.Boundary.Width, field.Boundary.Height);
+                                            graphics.DrawRectangle(Pens.Black, field.Boundary.X, field.Boundary.Y - request.Offset, field.Boundary.Width, field.Boundary.Height);
                                         }
                                         continue;
                                     }
                                     if (hasImageFields)
                                     {
-                                        graphics.DrawRectangle(gl.efg(), field.Boundary.X, field.Boundary.Y - request.OffsetX, field.Boundary.Width, field.Boundary.Height);
+                                        graphics.DrawRectangle(Pens.Black, field.Boundary.X, field.Boundary.Y - request.Offset, field.Boundary.Width, field.Boundary.Height);
                                     }
                                 }
-                                else if (fx.eee(field) == 2)
+                                else if (field.Type == 2)
                                 {
                                     if (!hasImageFields)
                                     {
                                         Brush brush = field.Required ? requiredBrush : optionalBrush;
-                                        gz.egi(graphics, brush, field.Boundary.X - 4, field.Boundary.Y - request.OffsetX - 2, ResourceArrays.GetIntValue(11), ResourceArrays.GetIntValue(11));
+                                        graphics.FillRectangle(brush, field.Boundary.X - 4, field.Boundary.Y - request.Offset - 2, ResourceArrays.GetIntValue(11), ResourceArrays.GetIntValue(11));
                                     }
                                     else
                                     {
-                                        if (gf.eeu(field) != null)
+                                        if (field.Value != null)
                                         {
                                             Rectangle rect = field.Boundary;
-                                            ha.egk(ref rect, rect.Y - request.OffsetX);
-                                            StringFormat format = gh.eey();
-                                            gi.efa(format, StringAlignment.Center);
-                                            gj.efc(format, StringAlignment.Near);
-                                            gk.efe(graphics, gf.eeu(field), font, textBrush, gg.eew(rect), format);
+                                            rect.Y = rect.Y - request.Offset;
+                                            StringFormat format = new StringFormat();
+                                            format.Alignment = StringAlignment.Center;
+                                            format.LineAlignment = StringAlignment.Near;
+                                            graphics.DrawString(field.Value, font, textBrush, rect, format);
                                         }
-                                        graphics.DrawRectangle(gl.efg(), field.Boundary.X, field.Boundary.Y - request.OffsetX, field.Boundary.Width, field.Boundary.Height);
+                                        graphics.DrawRectangle(Pens.Black, field.Boundary.X, field.Boundary.Y - request.Offset, field.Boundary.Width, field.Boundary.Height);
                                     }
                                 }
                             }
@@ -168,70 +172,70 @@ namespace ZalmeBex.Wacom
                 }
 
                 // The page image is added before the navigation buttons, which are drawn over it.
-                hc.ego(cbo, (ObjectType)ResourceArrays.GetIntValue(12), "", StringResources.dwr(36470), StringResources.dwr(36467), hb.egm(visibleImage), null);
+                wizCtl.AddObject((ObjectType)ResourceArrays.GetIntValue(12), "", StringResources.GetString(36470), StringResources.GetString(36467), ImageBytes.ToPng(visibleImage), null);
                 visibleImage.Dispose();
                 // The page counter is only shown for documents with more than one page and is
                 // 1-based: the third of five pages shows 3 and 5.
                 if (request.Pages.Count() > 1)
                 {
-                    FontAssigner.egs(cbo, hd.egq(StringResources.dwr(36495), ResourceArrays.GetFloatValue(1), FontStyle.Regular));
-                    hc.ego(cbo, (ObjectType)ResourceArrays.GetIntValue(0), StringResources.dwr(36487), ResourceArrays.GetIntValue(13), 0, hf.egu(StringResources.dwr(36509), request.PageIndex + 1, request.Pages.Count()), null);
+                    wizCtl.SetFont(new Font(StringResources.GetString(36495), ResourceArrays.GetFloatValue(1), FontStyle.Regular));
+                    wizCtl.AddObject((ObjectType)ResourceArrays.GetIntValue(0), StringResources.GetString(36487), ResourceArrays.GetIntValue(13), 0, string.Format(StringResources.GetString(36509), request.PageIndex + 1, request.Pages.Count()), null);
                 }
 
-                FontAssigner.egs(cbo, hd.egq(StringResources.dwr(36495), ResourceArrays.GetFloatValue(2), FontStyle.Regular));
+                wizCtl.SetFont(new Font(StringResources.GetString(36495), ResourceArrays.GetFloatValue(2), FontStyle.Regular));
                 // The back button is shown unless the view is at the very top of the first page.
-                if (request.PageIndex > 0 || request.OffsetX > 0)
+                if (request.PageIndex > 0 || request.Offset > 0)
                 {
-                    hc.ego(cbo, (ObjectType)ResourceArrays.GetIntValue(12), StringResources.dwr(36497), StringResources.dwr(36524), StringResources.dwr(36467), topLeftIcon, null);
+                    wizCtl.AddObject((ObjectType)ResourceArrays.GetIntValue(12), StringResources.GetString(36497), StringResources.GetString(36524), StringResources.GetString(36467), topLeftIcon, null);
                 }
-                if (request.OffsetX > 0)
+                if (request.Offset > 0)
                 {
-                    hc.ego(cbo, (ObjectType)ResourceArrays.GetIntValue(12), StringResources.dwr(36522), StringResources.dwr(36524), ResourceArrays.GetIntValue(14), scrollUpIcon, null);
+                    wizCtl.AddObject((ObjectType)ResourceArrays.GetIntValue(12), StringResources.GetString(36522), StringResources.GetString(36524), ResourceArrays.GetIntValue(14), scrollUpIcon, null);
                 }
                 // Scroll-down is offered while the bottom of the band is above the bottom of the
                 // page.
-                if (request.OffsetX + request.OffsetY < fh.ecy(pageImage))
+                if (request.Offset + request.Height < pageImage.Height)
                 {
-                    hc.ego(cbo, (ObjectType)ResourceArrays.GetIntValue(12), StringResources.dwr(36512), StringResources.dwr(36524), ResourceArrays.GetIntValue(15), scrollDownIcon, null);
+                    wizCtl.AddObject((ObjectType)ResourceArrays.GetIntValue(12), StringResources.GetString(36512), StringResources.GetString(36524), ResourceArrays.GetIntValue(15), scrollDownIcon, null);
                 }
                 // The forward button stays until the last page is scrolled to its bottom.
-                if (request.PageIndex < request.Pages.Count() - 1 || request.OffsetX + request.OffsetY < fh.ecy(pageImage))
+                if (request.PageIndex < request.Pages.Count() - 1 || request.Offset + request.Height < pageImage.Height)
                 {
-                    hc.ego(cbo, (ObjectType)ResourceArrays.GetIntValue(12), StringResources.dwr(36536), StringResources.dwr(36524), StringResources.dwr(36533), bottomRightIcon, null);
+                    wizCtl.AddObject((ObjectType)ResourceArrays.GetIntValue(12), StringResources.GetString(36536), StringResources.GetString(36524), StringResources.GetString(36533), bottomRightIcon, null);
                 }
-                hc.ego(cbo, (ObjectType)ResourceArrays.GetIntValue(12), StringResources.dwr(36556), StringResources.dwr(36524), ResourceArrays.GetIntValue(16), signIcon, null);
-                hc.ego(cbo, (ObjectType)ResourceArrays.GetIntValue(12), StringResources.dwr(36555), StringResources.dwr(36524), ResourceArrays.GetIntValue(17), sealIcon, null);
+                wizCtl.AddObject((ObjectType)ResourceArrays.GetIntValue(12), StringResources.GetString(36556), StringResources.GetString(36524), ResourceArrays.GetIntValue(16), signIcon, null);
+                wizCtl.AddObject((ObjectType)ResourceArrays.GetIntValue(12), StringResources.GetString(36555), StringResources.GetString(36524), ResourceArrays.GetIntValue(17), sealIcon, null);
                 // The certificate button only appears once at least one field matches the
                 // signed-field predicate.
-                if (request.Fields.Count(FieldPredicates.isSignedField ?? (FieldPredicates.isSignedField = FieldPredicates.Instance.cdq)) > 0)
+                if (request.Fields.Count(FieldPredicates.isSignedField ?? (FieldPredicates.isSignedField = FieldPredicates.Instance.IsSignedField)) > 0)
                 {
-                    hc.ego(cbo, (ObjectType)ResourceArrays.GetIntValue(12), StringResources.dwr(36574), StringResources.dwr(36524), ResourceArrays.GetIntValue(18), certificateIcon, null);
+                    wizCtl.AddObject((ObjectType)ResourceArrays.GetIntValue(12), StringResources.GetString(36574), StringResources.GetString(36524), ResourceArrays.GetIntValue(18), certificateIcon, null);
                 }
                 // This second pass adds the tappable objects. It uses the same page and
                 // visible-band test as the drawing pass, so objects line up with what was drawn.
                 foreach (TabletField field in request.Fields)
                 {
-                    if (gs.efu(field) == request.PageIndex)
+                    if (field.Page == request.PageIndex)
                     {
-                        if (gv.ega(field.Boundary, request.OffsetX) || gv.ega(field.Boundary, request.OffsetX + request.OffsetY))
+                        if (BandRows.Contains(field.Boundary, request.Offset) || BandRows.Contains(field.Boundary, request.Offset + request.Height))
                         {
-                            switch (fx.eee(field))
+                            switch (field.Type)
                             {
                                 case 0:
                                     {
                                         // A signature field that already holds an image gets no
                                         // tap target, so it cannot be signed again from the page
                                         // view.
-                                        if (fy.eeg(field) != null)
+                                        if (field.SignImageBase64 != null)
                                         {
                                             continue;
                                         }
-                                        Bitmap placeholder = hg.egw(field.Boundary.Width, field.Boundary.Height);
-                                        using (Graphics placeholderGraphics = fk.ede(placeholder))
+                                        Bitmap placeholder = new Bitmap(field.Boundary.Width, field.Boundary.Height);
+                                        using (Graphics placeholderGraphics = Graphics.FromImage(placeholder))
                                         {
-                                            gz.egi(placeholderGraphics, requiredBrush, 0, 0, field.Boundary.Width, field.Boundary.Height);
+                                            placeholderGraphics.FillRectangle(requiredBrush, 0, 0, field.Boundary.Width, field.Boundary.Height);
                                         }
-                                        hc.ego(cbo, (ObjectType)ResourceArrays.GetIntValue(12), field.Id, field.Boundary.X, field.Boundary.Y - request.OffsetX, hb.egm(placeholder), null);
+                                        wizCtl.AddObject((ObjectType)ResourceArrays.GetIntValue(12), field.Id, field.Boundary.X, field.Boundary.Y - request.Offset, ImageBytes.ToPng(placeholder), null);
                                         placeholder.Dispose();
                                         continue;
                                     }
@@ -248,24 +252,24 @@ namespace ZalmeBex.Wacom
                                         // The checkbox starts ticked when the field value equals
                                         // this resource string, the same string that a tap sets or
                                         // clears further down.
-                                        if (hi.eha(gf.eeu(field), StringResources.dwr(36571)))
+                                        if (field.Value == StringResources.GetString(36571))
                                         {
                                             checkboxOptions |= (CheckboxOptions)ResourceArrays.GetIntValue(7);
                                         }
-                                        hc.ego(cbo, (ObjectType)ResourceArrays.GetIntValue(8), field.Id, field.Boundary.X, field.Boundary.Y - request.OffsetX, null, checkboxOptions);
+                                        wizCtl.AddObject((ObjectType)ResourceArrays.GetIntValue(8), field.Id, field.Boundary.X, field.Boundary.Y - request.Offset, null, checkboxOptions);
                                         continue;
                                     }
                                 case 3:
                                     {
-                                        if (fy.eeg(field) == null && !hasImageFields)
+                                        if (field.SignImageBase64 == null && !hasImageFields)
                                         {
-                                            Bitmap placeholder = hg.egw(field.Boundary.Width, field.Boundary.Height);
-                                            using (Graphics placeholderGraphics = fk.ede(placeholder))
+                                            Bitmap placeholder = new Bitmap(field.Boundary.Width, field.Boundary.Height);
+                                            using (Graphics placeholderGraphics = Graphics.FromImage(placeholder))
                                             {
-                                                Brush brush = hj.ehc(field.Id, StringResources.dwr(36565)) ? requiredBrush : placeholderBrush;
-                                                gz.egi(placeholderGraphics, brush, 0, 0, field.Boundary.Width, field.Boundary.Height);
+                                                Brush brush = field.Id.Contains(StringResources.GetString(36565)) ? requiredBrush : placeholderBrush;
+                                                placeholderGraphics.FillRectangle(brush, 0, 0, field.Boundary.Width, field.Boundary.Height);
                                             }
-                                            hc.ego(cbo, (ObjectType)ResourceArrays.GetIntValue(12), field.Id, field.Boundary.X, field.Boundary.Y - request.OffsetX, hb.egm(placeholder), null);
+                                            wizCtl.AddObject((ObjectType)ResourceArrays.GetIntValue(12), field.Id, field.Boundary.X, field.Boundary.Y - request.Offset, ImageBytes.ToPng(placeholder), null);
                                             placeholder.Dispose();
                                         }
                                         continue;
@@ -294,34 +298,33 @@ namespace ZalmeBex.Wacom
                         CSharpArgumentInfo.Create(CSharpArgumentInfoFlags.Constant, null)
                     };
                     signatureObjectSite = CallSite<Action<CallSite, AxWizCtl, ObjectType, string, int, int, object, object>>.Create(
-                        Microsoft.CSharp.RuntimeBinder.Binder.InvokeMember((CSharpBinderFlags)ResourceArrays.GetIntValue(19), StringResources.dwr(36562), null, typeof(STU_530Helper), argumentInfo));
+                        Microsoft.CSharp.RuntimeBinder.Binder.InvokeMember((CSharpBinderFlags)ResourceArrays.GetIntValue(19), StringResources.GetString(36562), null, typeof(STU_530Helper), argumentInfo));
                 }
                 // The signature capture object is added first, and the labels and buttons below
                 // are placed around it.
-                signatureObjectSite.Target(signatureObjectSite, cbo, (ObjectType)ResourceArrays.GetIntValue(9), StringResources.dwr(36580), 0, 0, hn.ehk(sigCtl), null);
+                signatureObjectSite.Target(signatureObjectSite, wizCtl, (ObjectType)ResourceArrays.GetIntValue(9), StringResources.GetString(36580), 0, 0, sigCtl.Signature, null);
 
                 // An empty name from the field falls back to a fixed resource string.
-                string deviceName = hq.ehq(hp.eho(request.TargetField)) ? StringResources.dwr(36576) : hp.eho(request.TargetField);
-                string deviceInfo = hr.ehs(request.Parameters);
-                DateTime dateTime = hs.ehu();
-                string timestamp = hu.ehy(ref dateTime, StringResources.dwr(36603), ht.ehw(StringResources.dwr(35102)));
-                FontAssigner.egs(cbo, hd.egq(StringResources.dwr(36495), ResourceArrays.GetFloatValue(3), FontStyle.Regular));
+                string deviceName = string.IsNullOrEmpty(request.TargetField.Who) ? StringResources.GetString(36576) : request.TargetField.Who;
+                string deviceInfo = request.Parameters.Why;
+                string timestamp = DateTime.Now.ToString(StringResources.GetString(36603), new CultureInfo(StringResources.GetString(35102)));
+                wizCtl.SetFont(new Font(StringResources.GetString(36495), ResourceArrays.GetFloatValue(3), FontStyle.Regular));
 
-                hc.ego(cbo, (ObjectType)ResourceArrays.GetIntValue(0), StringResources.dwr(35092), StringResources.dwr(36470), StringResources.dwr(36467), deviceInfo, null);
-                hc.ego(cbo, (ObjectType)ResourceArrays.GetIntValue(0), StringResources.dwr(35088), ResourceArrays.GetIntValue(22), ResourceArrays.GetIntValue(23), hv.eia((char)ResourceArrays.GetIntValue(24), ResourceArrays.GetIntValue(25)), null);
-                hc.ego(cbo, (ObjectType)ResourceArrays.GetIntValue(0), StringResources.dwr(35116), ResourceArrays.GetIntValue(22), ResourceArrays.GetIntValue(26), deviceName, null);
-                hc.ego(cbo, (ObjectType)ResourceArrays.GetIntValue(0), StringResources.dwr(35112), ResourceArrays.GetIntValue(22), ResourceArrays.GetIntValue(27), timestamp, null);
-                FontAssigner.egs(cbo, hd.egq(StringResources.dwr(36495), ResourceArrays.GetFloatValue(2), FontStyle.Regular));
-                hc.ego(cbo, (ObjectType)ResourceArrays.GetIntValue(7), StringResources.dwr(35108), 0, StringResources.dwr(36533), StringResources.dwr(35108), ResourceArrays.GetIntValue(28));
-                hc.ego(cbo, (ObjectType)ResourceArrays.GetIntValue(7), StringResources.dwr(35111), ResourceArrays.GetIntValue(29), StringResources.dwr(36533), StringResources.dwr(35133), ResourceArrays.GetIntValue(28));
-                hc.ego(cbo, (ObjectType)ResourceArrays.GetIntValue(7), StringResources.dwr(35126), ResourceArrays.GetIntValue(30), StringResources.dwr(36533), StringResources.dwr(35149), ResourceArrays.GetIntValue(28));
+                wizCtl.AddObject((ObjectType)ResourceArrays.GetIntValue(0), StringResources.GetString(35092), StringResources.GetString(36470), StringResources.GetString(36467), deviceInfo, null);
+                wizCtl.AddObject((ObjectType)ResourceArrays.GetIntValue(0), StringResources.GetString(35088), ResourceArrays.GetIntValue(22), ResourceArrays.GetIntValue(23), new string((char)ResourceArrays.GetIntValue(24), ResourceArrays.GetIntValue(25)), null);
+                wizCtl.AddObject((ObjectType)ResourceArrays.GetIntValue(0), StringResources.GetString(35116), ResourceArrays.GetIntValue(22), ResourceArrays.GetIntValue(26), deviceName, null);
+                wizCtl.AddObject((ObjectType)ResourceArrays.GetIntValue(0), StringResources.GetString(35112), ResourceArrays.GetIntValue(22), ResourceArrays.GetIntValue(27), timestamp, null);
+                wizCtl.SetFont(new Font(StringResources.GetString(36495), ResourceArrays.GetFloatValue(2), FontStyle.Regular));
+                wizCtl.AddObject((ObjectType)ResourceArrays.GetIntValue(7), StringResources.GetString(35108), 0, StringResources.GetString(36533), StringResources.GetString(35108), ResourceArrays.GetIntValue(28));
+                wizCtl.AddObject((ObjectType)ResourceArrays.GetIntValue(7), StringResources.GetString(35111), ResourceArrays.GetIntValue(29), StringResources.GetString(36533), StringResources.GetString(35133), ResourceArrays.GetIntValue(28));
+                wizCtl.AddObject((ObjectType)ResourceArrays.GetIntValue(7), StringResources.GetString(35126), ResourceArrays.GetIntValue(30), StringResources.GetString(36533), StringResources.GetString(35149), ResourceArrays.GetIntValue(28));
             }
             // The callback is attached only after every object is added, so taps are routed
             // through this request.
-            WizardCallback callback = hw.eic();
-            hx.eie(callback, new WizardCallback.Handler(request.ceg));
-            hy.eig(cbo, callback);
-            hz.eii(cbo);
+            WizardCallback callback = new WizardCallback();
+            callback.EventHandler = new WizardCallback.Handler(request.OnWizardEvent);
+            wizCtl.SetEventHandler(callback);
+            wizCtl.Display();
             return true;
         }
 
@@ -330,23 +333,23 @@ namespace ZalmeBex.Wacom
         /// turn, and anything that is not a command is looked up as a field name. Every branch
         /// either returns without redrawing or rebuilds the screen with the new page and offset.
         /// </summary>
-        private static void cci(object ctl, object id, object type, NavigationContext context)
+        private static void OnTap(object ctl, object id, object type, NavigationContext context)
         {
             CommandInfo command = new CommandInfo();
-            en.ebm(homePageViewModel, StringResources.dwr(35190));
-            command.Name = ic.eio(id);
+            Trace.WriteLine(StringResources.GetString(35190));
+            command.Name = id.ToString();
             string text = command.Name;
 
-            if (hi.eha(text, StringResources.dwr(35220)))
+            if (text == StringResources.GetString(35220))
             {
                 // Scrolls up a whole band. At the top of a page it moves to the previous page and
                 // shows that page's bottom band. For example, at offset 300 with a band of 400 it
                 // goes to -100, which is clamped to 0.
-                int offset = ig.eis(context) - ih.eiu(context);
-                if (ig.eis(context) == 0 && ii.eiw(context) > 0)
+                int offset = context.offset - context.height;
+                if (context.offset == 0 && context.currentPage > 0)
                 {
-                    ij.eiy(context, ii.eiw(context) - 1);
-                    offset = fh.ecy(fd.ecq(ik.eja(context).ElementAt(ii.eiw(context)))) - ih.eiu(context);
+                    context.currentPage = context.currentPage - 1;
+                    offset = context.pages.ElementAt(context.currentPage).ImageResized.Height - context.height;
                 }
                 if (offset < 0)
                 {
@@ -354,126 +357,126 @@ namespace ZalmeBex.Wacom
                 }
                 // Nothing is redrawn when the offset would not change, for example at the top of
                 // the first page.
-                if (offset == ig.eis(context))
+                if (offset == context.offset)
                 {
                     return;
                 }
-                gq.efq(ik.eja(context), ii.eiw(context), offset, ih.eiu(context), il.ejc(context), null, im.eje(context));
+                BuildScreen(context.pages, context.currentPage, offset, context.height, context.fields, null, context.parameters);
                 return;
             }
 
-            if (hi.eha(text, StringResources.dwr(35223)))
+            if (text == StringResources.GetString(35223))
             {
                 // Same as the step above but moves a quarter band. With offset 300 and a band of
                 // 400 the new offset is 200. At the top of a page it shows the previous page's
                 // bottom band, as above.
-                int offset = ig.eis(context) - ih.eiu(context) / 4;
-                if (ig.eis(context) == 0 && ii.eiw(context) > 0)
+                int offset = context.offset - context.height / 4;
+                if (context.offset == 0 && context.currentPage > 0)
                 {
-                    ij.eiy(context, ii.eiw(context) - 1);
-                    offset = fh.ecy(fd.ecq(ik.eja(context).ElementAt(ii.eiw(context)))) - ih.eiu(context);
+                    context.currentPage = context.currentPage - 1;
+                    offset = context.pages.ElementAt(context.currentPage).ImageResized.Height - context.height;
                 }
                 if (offset < 0)
                 {
                     offset = 0;
                 }
-                if (offset == ig.eis(context))
+                if (offset == context.offset)
                 {
                     return;
                 }
-                gq.efq(ik.eja(context), ii.eiw(context), offset, ih.eiu(context), il.ejc(context), null, im.eje(context));
+                BuildScreen(context.pages, context.currentPage, offset, context.height, context.fields, null, context.parameters);
                 return;
             }
 
-            if (hi.eha(text, StringResources.dwr(35245)))
+            if (text == StringResources.GetString(35245))
             {
-                TabletPage tabletPage = ik.eja(context).ElementAt(ii.eiw(context));
+                TabletPage tabletPage = context.pages.ElementAt(context.currentPage);
                 // Scrolls down a whole band. Once the band would start at or past the page end, it
                 // moves to the top of the next page. On the last page the tap does nothing.
-                int offset = ig.eis(context) + ih.eiu(context);
-                if (offset >= fh.ecy(fd.ecq(tabletPage)))
+                int offset = context.offset + context.height;
+                if (offset >= tabletPage.ImageResized.Height)
                 {
-                    if (ii.eiw(context) >= ik.eja(context).Count() - 1)
+                    if (context.currentPage >= context.pages.Count() - 1)
                     {
                         return;
                     }
-                    ij.eiy(context, ii.eiw(context) + 1);
+                    context.currentPage = context.currentPage + 1;
                     offset = 0;
                 }
                 // The offset is clamped so the band ends at the page bottom. For example, a page
                 // of 1000 with a band of 400 at offset 800 gives 600.
-                if (offset > fh.ecy(fd.ecq(tabletPage)) || offset + ih.eiu(context) > fh.ecy(fd.ecq(tabletPage)))
+                if (offset > tabletPage.ImageResized.Height || offset + context.height > tabletPage.ImageResized.Height)
                 {
-                    offset = fh.ecy(fd.ecq(tabletPage)) - ih.eiu(context);
+                    offset = tabletPage.ImageResized.Height - context.height;
                 }
-                if (offset == ig.eis(context))
+                if (offset == context.offset)
                 {
                     return;
                 }
-                gq.efq(ik.eja(context), ii.eiw(context), offset, ih.eiu(context), il.ejc(context), null, im.eje(context));
+                BuildScreen(context.pages, context.currentPage, offset, context.height, context.fields, null, context.parameters);
                 return;
             }
 
-            if (hi.eha(text, StringResources.dwr(35242)))
+            if (text == StringResources.GetString(35242))
             {
-                TabletPage tabletPage = ik.eja(context).ElementAt(ii.eiw(context));
+                TabletPage tabletPage = context.pages.ElementAt(context.currentPage);
                 // Same as the step above with a quarter-band step.
-                int offset = ig.eis(context) + ih.eiu(context) / 4;
-                if (offset >= fh.ecy(fd.ecq(tabletPage)))
+                int offset = context.offset + context.height / 4;
+                if (offset >= tabletPage.ImageResized.Height)
                 {
-                    if (ii.eiw(context) >= ik.eja(context).Count() - 1)
+                    if (context.currentPage >= context.pages.Count() - 1)
                     {
                         return;
                     }
-                    ij.eiy(context, ii.eiw(context) + 1);
+                    context.currentPage = context.currentPage + 1;
                     offset = 0;
                 }
-                if (offset > fh.ecy(fd.ecq(tabletPage)) || offset + ih.eiu(context) > fh.ecy(fd.ecq(tabletPage)))
+                if (offset > tabletPage.ImageResized.Height || offset + context.height > tabletPage.ImageResized.Height)
                 {
-                    offset = fh.ecy(fd.ecq(tabletPage)) - ih.eiu(context);
+                    offset = tabletPage.ImageResized.Height - context.height;
                 }
-                if (offset == ig.eis(context))
+                if (offset == context.offset)
                 {
                     return;
                 }
-                gq.efq(ik.eja(context), ii.eiw(context), offset, ih.eiu(context), il.ejc(context), null, im.eje(context));
+                BuildScreen(context.pages, context.currentPage, offset, context.height, context.fields, null, context.parameters);
                 return;
             }
 
-            if (hi.eha(text, StringResources.dwr(35234)))
+            if (text == StringResources.GetString(35234))
             {
-                SigObj signature = (SigObj)(dynamic)hn.ehk(sigCtl);
+                SigObj signature = (SigObj)(dynamic)sigCtl.Signature;
                 // The captured signature is rendered and stored in the current field only when the
                 // check on the signature object passes.
-                if (iq.ejk(signature))
+                if (signature.IsCaptured)
                 {
-                    TabletField currentField = ir.ejm(context);
-                    ix.ejw(currentField, (string)(dynamic)iv.ejs(signature, null, ResourceArrays.GetIntValue(15), ResourceArrays.GetIntValue(47), StringResources.dwr(35283), it.ejo(im.eje(context)), iu.ejq(im.eje(context)), (uint)ResourceArrays.GetIntValue(48), ResourceArrays.GetFloatValue(4), ResourceArrays.GetFloatValue(4), (RBFlags)ResourceArrays.GetIntValue(49)));
-                    jb.eke(ir.ejm(context), ja.ekc(iy.ejy(im.eje(context)), iz.eka(signature)));
+                    TabletField currentField = context.currentField;
+                    currentField.SignImageBase64 = (string)(dynamic)signature.RenderBitmap(null, ResourceArrays.GetIntValue(15), ResourceArrays.GetIntValue(47), StringResources.GetString(35283), context.parameters.SignWidth, context.parameters.SignInk, (uint)ResourceArrays.GetIntValue(48), ResourceArrays.GetFloatValue(4), ResourceArrays.GetFloatValue(4), (RBFlags)ResourceArrays.GetIntValue(49));
+                    context.currentField.SignData = context.parameters.Encrypt(signature.SigText);
                 }
                 // The signature is copied into every other empty field whose name matches the
                 // current field under the same comparison.
-                if (jc.ekg(im.eje(context)))
+                if (context.parameters.OneSign)
                 {
-                    foreach (TabletField tabletField in il.ejc(context))
+                    foreach (TabletField tabletField in context.fields)
                     {
-                        if (hj.ehc(ir.ejm(context).Id, StringResources.dwr(35301)) && fy.eeg(tabletField) == null && hj.ehc(tabletField.Id, StringResources.dwr(35301)))
+                        if (context.currentField.Id.Contains(StringResources.GetString(35301)) && tabletField.SignImageBase64 == null && tabletField.Id.Contains(StringResources.GetString(35301)))
                         {
-                            ix.ejw(tabletField, fy.eeg(ir.ejm(context)));
+                            tabletField.SignImageBase64 = context.currentField.SignImageBase64;
                         }
                     }
                 }
-                int offset = ig.eis(context);
+                int offset = context.offset;
                 TabletField nextField = null;
-                if (!jc.ekg(im.eje(context)) && go.efm(im.eje(context)))
+                if (!context.parameters.OneSign && context.parameters.SequenceSign)
                 {
-                    IEnumerator<TabletField> signatureFields = il.ejc(context).Where(FieldPredicates.isSignatureField ?? (FieldPredicates.isSignatureField = FieldPredicates.Instance.cdr)).GetEnumerator();
+                    IEnumerator<TabletField> signatureFields = context.fields.Where(FieldPredicates.isSignatureField ?? (FieldPredicates.isSignatureField = FieldPredicates.Instance.IsSignatureField)).GetEnumerator();
                     while (signatureFields.MoveNext())
                     {
                         // This finds the current field among the signature fields and takes the
                         // one after it. When the current field is last, the second MoveNext fails
                         // and nextField stays null.
-                        if (hi.eha(signatureFields.Current.Id, ir.ejm(context).Id) && signatureFields.MoveNext())
+                        if (signatureFields.Current.Id == context.currentField.Id && signatureFields.MoveNext())
                         {
                             nextField = signatureFields.Current;
                             break;
@@ -484,33 +487,33 @@ namespace ZalmeBex.Wacom
                 // band does not run past the page end.
                 if (nextField == null)
                 {
-                    TabletPage tabletPage = ik.eja(context).ElementAt(ii.eiw(context));
-                    if (offset > fh.ecy(fd.ecq(tabletPage)) || offset + ih.eiu(context) > fh.ecy(fd.ecq(tabletPage)))
+                    TabletPage tabletPage = context.pages.ElementAt(context.currentPage);
+                    if (offset > tabletPage.ImageResized.Height || offset + context.height > tabletPage.ImageResized.Height)
                     {
-                        offset = fh.ecy(fd.ecq(tabletPage)) - ih.eiu(context);
+                        offset = tabletPage.ImageResized.Height - context.height;
                     }
                 }
-                gq.efq(ik.eja(context), ii.eiw(context), offset, ih.eiu(context), il.ejc(context), nextField, im.eje(context));
+                BuildScreen(context.pages, context.currentPage, offset, context.height, context.fields, nextField, context.parameters);
                 return;
             }
 
-            if (hi.eha(text, StringResources.dwr(35261)))
+            if (text == StringResources.GetString(35261))
             {
                 return;
             }
 
-            if (hi.eha(text, StringResources.dwr(35259)))
+            if (text == StringResources.GetString(35259))
             {
-                int offset = ig.eis(context);
+                int offset = context.offset;
                 TabletField nextField = null;
-                if (go.efm(im.eje(context)))
+                if (context.parameters.SequenceSign)
                 {
                     // Same as above over the text-field predicate. A current field that is last
                     // leaves nextField null.
-                    IEnumerator<TabletField> textFields = il.ejc(context).Where(FieldPredicates.isTextField ?? (FieldPredicates.isTextField = FieldPredicates.Instance.cds)).GetEnumerator();
+                    IEnumerator<TabletField> textFields = context.fields.Where(FieldPredicates.isTextField ?? (FieldPredicates.isTextField = FieldPredicates.Instance.IsTextField)).GetEnumerator();
                     while (textFields.MoveNext())
                     {
-                        if (hi.eha(textFields.Current.Id, ir.ejm(context).Id))
+                        if (textFields.Current.Id == context.currentField.Id)
                         {
                             if (!textFields.MoveNext())
                             {
@@ -523,79 +526,79 @@ namespace ZalmeBex.Wacom
                 }
                 if (nextField == null)
                 {
-                    TabletPage tabletPage = ik.eja(context).ElementAt(ii.eiw(context));
-                    if (offset > fh.ecy(fd.ecq(tabletPage)) || offset + ih.eiu(context) > fh.ecy(fd.ecq(tabletPage)))
+                    TabletPage tabletPage = context.pages.ElementAt(context.currentPage);
+                    if (offset > tabletPage.ImageResized.Height || offset + context.height > tabletPage.ImageResized.Height)
                     {
-                        offset = fh.ecy(fd.ecq(tabletPage)) - ih.eiu(context);
+                        offset = tabletPage.ImageResized.Height - context.height;
                     }
                 }
-                gq.efq(ik.eja(context), ii.eiw(context), offset, ih.eiu(context), il.ejc(context), nextField, im.eje(context));
+                BuildScreen(context.pages, context.currentPage, offset, context.height, context.fields, nextField, context.parameters);
                 return;
             }
 
-            if (hi.eha(text, StringResources.dwr(35250)))
+            if (text == StringResources.GetString(35250))
             {
-                WizardParams saveParams = im.eje(context);
+                WizardParams saveParams = context.parameters;
                 // A missing parameter object or callback makes the tap a no-op.
                 if (saveParams == null)
                 {
                     return;
                 }
-                Func<IEnumerable<TabletField>, bool> saveCallback = jd.eki(saveParams);
+                Func<IEnumerable<TabletField>, bool> saveCallback = saveParams.Ok;
                 if (saveCallback == null)
                 {
                     return;
                 }
-                saveCallback.Invoke(il.ejc(context));
+                saveCallback.Invoke(context.fields);
                 return;
             }
 
-            if (hi.eha(text, StringResources.dwr(35273)))
+            if (text == StringResources.GetString(35273))
             {
-                WizardParams actionParams = im.eje(context);
+                WizardParams actionParams = context.parameters;
                 if (actionParams == null)
                 {
                     return;
                 }
-                Func<bool> actionCallback = je.ekk(actionParams);
+                Func<bool> actionCallback = actionParams.Cancel;
                 if (actionCallback == null)
                 {
                     return;
                 }
-                jf.ekm(actionCallback);
+                actionCallback.Invoke();
                 return;
             }
 
-            if (hi.eha(text, StringResources.dwr(35292)))
+            if (text == StringResources.GetString(35292))
             {
                 TabletField selectedField = null;
                 // While any field matches this predicate, a message is shown and the screen is not
                 // rebuilt.
-                if (il.ejc(context).Count(FieldPredicates.isEmptyField ?? (FieldPredicates.isEmptyField = FieldPredicates.Instance.cdt)) > 0)
+                if (context.fields.Count(FieldPredicates.isEmptyField ?? (FieldPredicates.isEmptyField = FieldPredicates.Instance.IsEmptyField)) > 0)
                 {
-                    jg.eko(StringResources.dwr(35298), StringResources.dwr(35318), context);
+                    MessageBox.Show(StringResources.GetString(35298), StringResources.GetString(35318));
                     return;
                 }
-                if (jc.ekg(im.eje(context)))
+                if (context.parameters.OneSign)
                 {
                     Image signatureImage = null;
-                    if (jh.ekq(im.eje(context)) != null)
+                    if (context.parameters.SignImage != null)
                     {
-                        signatureImage = jh.ekq(im.eje(context));
+                        signatureImage = context.parameters.SignImage;
                     }
                     else
                     {
-                        selectedField = il.ejc(context).FirstOrDefault(FieldPredicates.isFirstField ?? (FieldPredicates.isFirstField = FieldPredicates.Instance.cdu));
+                        selectedField = context.fields.FirstOrDefault(FieldPredicates.isFirstField ?? (FieldPredicates.isFirstField = FieldPredicates.Instance.IsFirstField));
                     }
                     // A ready-made signature image is copied into every signature field that is
                     // still empty. Otherwise the screen opens on the first matching field.
                     if (signatureImage != null)
                     {
-                        foreach (TabletField tabletField in il.ejc(context))
+                        foreach (TabletField tabletField in context.fields)
                         {
-                            if (fy.eeg(tabletField) == null && fx.eee(tabletField) == 0)
+                            if (tabletField.SignImageBase64 == null && tabletField.Type == 0)
                             {
-                                ix.ejw(tabletField, ji.eks(hb.egm(signatureImage)));
+                                tabletField.SignImageBase64 = Convert.ToBase64String(ImageBytes.ToPng(signatureImage));
                             }
                         }
                     }
@@ -603,52 +606,52 @@ namespace ZalmeBex.Wacom
                 else
                 {
                     // If no field matches this predicate, the tap is ignored.
-                    if (il.ejc(context).Count(FieldPredicates.isPopulatedField ?? (FieldPredicates.isPopulatedField = FieldPredicates.Instance.cdv)) == 0)
+                    if (context.fields.Count(FieldPredicates.isUnsignedField ?? (FieldPredicates.isUnsignedField = FieldPredicates.Instance.IsUnsignedField)) == 0)
                     {
                         return;
                     }
-                    jj.eku(im.eje(context), true);
-                    selectedField = il.ejc(context).FirstOrDefault(FieldPredicates.isSelectedField ?? (FieldPredicates.isSelectedField = FieldPredicates.Instance.cdw));
+                    context.parameters.SequenceSign = true;
+                    selectedField = context.fields.FirstOrDefault(FieldPredicates.isSelectedField ?? (FieldPredicates.isSelectedField = FieldPredicates.Instance.IsSelectedField));
                 }
-                gq.efq(ik.eja(context), ii.eiw(context), ig.eis(context), ih.eiu(context), il.ejc(context), selectedField, im.eje(context));
+                BuildScreen(context.pages, context.currentPage, context.offset, context.height, context.fields, selectedField, context.parameters);
                 return;
             }
 
-            if (hi.eha(text, StringResources.dwr(35289)))
+            if (text == StringResources.GetString(35289))
             {
-                gq.efq(ik.eja(context), ii.eiw(context), ig.eis(context), ih.eiu(context), il.ejc(context), null, im.eje(context));
+                BuildScreen(context.pages, context.currentPage, context.offset, context.height, context.fields, null, context.parameters);
                 return;
             }
 
             // Any name that is not a command is treated as a tap on the field matched by the
             // command object.
-            TabletField touchedField = il.ejc(context).FirstOrDefault(command.cem);
+            TabletField touchedField = context.fields.FirstOrDefault(command.HasName);
             if (touchedField != null)
             {
-                switch (fx.eee(touchedField))
+                switch (touchedField.Type)
                 {
                     case 0:
                         // A signature field cannot be opened while any field matches the pending
                         // predicate. A message is shown instead.
-                        if (il.ejc(context).Count(FieldPredicates.isPendingField ?? (FieldPredicates.isPendingField = FieldPredicates.Instance.cdx)) > 0)
+                        if (context.fields.Count(FieldPredicates.isPendingField ?? (FieldPredicates.isPendingField = FieldPredicates.Instance.IsPendingField)) > 0)
                         {
-                            jg.eko(StringResources.dwr(35298), StringResources.dwr(35318), context);
+                            MessageBox.Show(StringResources.GetString(35298), StringResources.GetString(35318));
                             return;
                         }
-                        jj.eku(im.eje(context), false);
-                        gq.efq(ik.eja(context), ii.eiw(context), ig.eis(context), ih.eiu(context), il.ejc(context), touchedField, im.eje(context));
+                        context.parameters.SequenceSign = false;
+                        BuildScreen(context.pages, context.currentPage, context.offset, context.height, context.fields, touchedField, context.parameters);
                         return;
                     case 2:
                         // Tapping toggles the checkbox between this resource string and null. The
                         // screen is not rebuilt, so the page image is not redrawn here.
-                        jk.ekw(touchedField, hi.eha(gf.eeu(touchedField), StringResources.dwr(34850)) ? null : StringResources.dwr(34850));
+                        touchedField.Value = touchedField.Value == StringResources.GetString(34850) ? null : StringResources.GetString(34850);
                         return;
                     case 3:
                         // A photo or seal field that already has an image ignores the tap.
-                        if (fy.eeg(touchedField) == null)
+                        if (touchedField.SignImageBase64 == null)
                         {
-                            jj.eku(im.eje(context), false);
-                            gq.efq(ik.eja(context), ii.eiw(context), ig.eis(context), ih.eiu(context), il.ejc(context), touchedField, im.eje(context));
+                            context.parameters.SequenceSign = false;
+                            BuildScreen(context.pages, context.currentPage, context.offset, context.height, context.fields, touchedField, context.parameters);
                         }
                         return;
                 }
@@ -684,7 +687,7 @@ namespace ZalmeBex.Wacom
             public static Func<TabletField, bool> isTextField;
             public static Func<TabletField, bool> isEmptyField;
             public static Func<TabletField, bool> isFirstField;
-            public static Func<TabletField, bool> isPopulatedField;
+            public static Func<TabletField, bool> isUnsignedField;
             public static Func<TabletField, bool> isSelectedField;
             public static Func<TabletField, bool> isPendingField;
         }
@@ -692,13 +695,13 @@ namespace ZalmeBex.Wacom
         internal sealed partial class RenderRequest
         {
             /// <summary>
-            /// Pages, index and fields of one render. OffsetX is the scroll position and OffsetY is
+            /// Pages, index and fields of one render. Offset is the scroll position and Height is
             /// the band height.
             /// </summary>
             public IEnumerable<TabletPage> Pages;
             public int PageIndex;
-            public int OffsetX;
-            public int OffsetY;
+            public int Offset;
+            public int Height;
             public IEnumerable<TabletField> Fields;
             public TabletField TargetField;
             public WizardParams Parameters;
