@@ -493,7 +493,7 @@ namespace BelraTix.ViewModel
             LogWriter.Write(this, StringResources.GetString(37046));
             // The first colour text is split into its parts before the length check. An empty text
             // is split as well, but its parts are never parsed.
-            String szDati = TextValue.From(SingletonHolder185.Invoke(this));
+            String szDati = TextValue.From(TextColoreTastiAttivi);
 
             // The delimiter array length and the delimiter character both come from resource
             // values. Changing either changes how every colour text in this method is split.
@@ -502,7 +502,7 @@ namespace BelraTix.ViewModel
             String[] strArray = TextSplitter.Split(szDati, szDelimiter);
             // An empty colour text skips validation entirely. It is still copied to the store
             // further down as it stands.
-            if (TextLength.Of(TextValue.From(SingletonHolder185.Invoke(this))) > ResourceArrays.GetIntValue(0))
+            if (TextLength.Of(TextValue.From(TextColoreTastiAttivi)) > ResourceArrays.GetIntValue(0))
             {
                 try
                 {
@@ -511,68 +511,68 @@ namespace BelraTix.ViewModel
                     // the indexes read, which raises an index error. Every such case ends in the
                     // catch below.
                     BrushBuilder.Create(ColorBuilder.FromRgb(ByteValue.Parse(strArray[ResourceArrays.GetIntValue(0)]), ByteValue.Parse(strArray[ResourceArrays.GetIntValue(7)]), ByteValue.Parse(strArray[ResourceArrays.GetIntValue(8)])));
-                    SingletonHolder186.Invoke(this, BrushBuilder.Create(NormalColor.Get()));
+                    TextColoreTastiAttiviBackground = BrushBuilder.Create(NormalColor.Get());
                 }
                 catch (System.Exception)
                 {
                     // This message text is looked up in the window's resources through wLoaded, so
                     // wLoaded must be set before this method runs.
                     MessageDisplay.Show(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(37088))));
-                    SingletonHolder186.Invoke(this, BrushBuilder.Create(ErrorColor.Get()));
+                    TextColoreTastiAttiviBackground = BrushBuilder.Create(ErrorColor.Get());
                     iCheckOk = ResourceArrays.GetIntValue(7);
                     return ResourceArrays.GetIntValue(0) != 0;
                 }
             }
             // The second colour field uses the same split-and-probe scheme as the first and reuses
             // the same delimiter array.
-            String szDati_2 = TextValue.From(SingletonHolder187.Invoke(this));
+            String szDati_2 = TextValue.From(TextColoreSfondoFrame);
             strArray = TextSplitter.Split(szDati_2, szDelimiter);
-            if (TextLength.Of(TextValue.From(SingletonHolder187.Invoke(this))) > ResourceArrays.GetIntValue(0))
+            if (TextLength.Of(TextValue.From(TextColoreSfondoFrame)) > ResourceArrays.GetIntValue(0))
             {
                 try
                 {
                     BrushBuilder.Create(ColorBuilder.FromRgb(ByteValue.Parse(strArray[ResourceArrays.GetIntValue(0)]), ByteValue.Parse(strArray[ResourceArrays.GetIntValue(7)]), ByteValue.Parse(strArray[ResourceArrays.GetIntValue(8)])));
-                    SingletonHolder188.Invoke(this, BrushBuilder.Create(NormalColor.Get()));
+                    TextColoreSfondoFrameBackground = BrushBuilder.Create(NormalColor.Get());
                 }
                 catch (System.Exception)
                 {
                     MessageDisplay.Show(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(37088))));
-                    SingletonHolder188.Invoke(this, BrushBuilder.Create(ErrorColor.Get()));
+                    TextColoreSfondoFrameBackground = BrushBuilder.Create(ErrorColor.Get());
                     iCheckOk = ResourceArrays.GetIntValue(7);
                     return ResourceArrays.GetIntValue(0) != 0;
                 }
             }
             // The third colour field follows the same scheme. Any later colour field must keep its
             // error branch, which returns before the store writes.
-            String szDati_3 = TextValue.From(SingletonHolder189.Invoke(this));
+            String szDati_3 = TextValue.From(TextColoreSfondoDocumento);
             strArray = TextSplitter.Split(szDati_3, szDelimiter);
-            if (TextLength.Of(TextValue.From(SingletonHolder189.Invoke(this))) > ResourceArrays.GetIntValue(0))
+            if (TextLength.Of(TextValue.From(TextColoreSfondoDocumento)) > ResourceArrays.GetIntValue(0))
             {
                 try
                 {
                     BrushBuilder.Create(ColorBuilder.FromRgb(ByteValue.Parse(strArray[ResourceArrays.GetIntValue(0)]), ByteValue.Parse(strArray[ResourceArrays.GetIntValue(7)]), ByteValue.Parse(strArray[ResourceArrays.GetIntValue(8)])));
-                    SingletonHolder190.Invoke(this, BrushBuilder.Create(NormalColor.Get()));
+                    TextColoreSfondoDocumentoBackground = BrushBuilder.Create(NormalColor.Get());
                 }
                 catch (System.Exception)
                 {
                     MessageDisplay.Show(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(37088))));
-                    SingletonHolder190.Invoke(this, BrushBuilder.Create(ErrorColor.Get()));
+                    TextColoreSfondoDocumentoBackground = BrushBuilder.Create(ErrorColor.Get());
                     iCheckOk = ResourceArrays.GetIntValue(7);
                     return ResourceArrays.GetIntValue(0) != 0;
                 }
             }
             // Unlike the colours, the size fields are mandatory. An empty value shows a different
             // message from a malformed one, so the user can tell a missing value from a wrong one.
-            if (TextLength.Of(TextValue.From(SingletonHolder191.Invoke(this))) > ResourceArrays.GetIntValue(0))
+            if (TextLength.Of(TextValue.From(TextLarghCampoFirma)) > ResourceArrays.GetIntValue(0))
             {
                 int iPos1 = ResourceArrays.GetIntValue(0);
                 // TryParse only guards the format; the parsed value stored in iPos1 is not used
                 // afterwards. The text is parsed again just below to compare it with the lower
                 // bound.
-                if (!IntegerParser.TryParse(TextValue.From(SingletonHolder191.Invoke(this)), ref iPos1))
+                if (!IntegerParser.TryParse(TextValue.From(TextLarghCampoFirma), ref iPos1))
                 {
                     MessageDisplay.Show(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(37088))));
-                    SingletonHolder192.Invoke(this, BrushBuilder.Create(ErrorColor.Get()));
+                    TextLarghCampoFirmaBackground = BrushBuilder.Create(ErrorColor.Get());
                     iCheckOk = ResourceArrays.GetIntValue(7);
                     return ResourceArrays.GetIntValue(0) != 0;
                 }
@@ -580,14 +580,14 @@ namespace BelraTix.ViewModel
                 {
                     // A value that parses but does not exceed the bound is rejected with the same
                     // message as a non-numeric one.
-                    if (IntegerValue.Of(TextValue.From(SingletonHolder191.Invoke(this))) > ResourceArrays.GetIntValue(0))
+                    if (IntegerValue.Of(TextValue.From(TextLarghCampoFirma)) > ResourceArrays.GetIntValue(0))
                     {
-                        SingletonHolder192.Invoke(this, BrushBuilder.Create(NormalColor.Get()));
+                        TextLarghCampoFirmaBackground = BrushBuilder.Create(NormalColor.Get());
                     }
                     else
                     {
                         MessageDisplay.Show(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(37088))));
-                        SingletonHolder192.Invoke(this, BrushBuilder.Create(ErrorColor.Get()));
+                        TextLarghCampoFirmaBackground = BrushBuilder.Create(ErrorColor.Get());
                         iCheckOk = ResourceArrays.GetIntValue(7);
                         return ResourceArrays.GetIntValue(0) != 0;
                     }
@@ -596,32 +596,32 @@ namespace BelraTix.ViewModel
             else
             {
                 MessageDisplay.Show(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(37119))));
-                SingletonHolder192.Invoke(this, BrushBuilder.Create(ErrorColor.Get()));
+                TextLarghCampoFirmaBackground = BrushBuilder.Create(ErrorColor.Get());
                 iCheckOk = ResourceArrays.GetIntValue(7);
                 return ResourceArrays.GetIntValue(0) != 0;
             }
             // This field repeats the size check above; its error brush goes to its own background
             // holder.
-            if (TextLength.Of(TextValue.From(SingletonHolder193.Invoke(this))) > ResourceArrays.GetIntValue(0))
+            if (TextLength.Of(TextValue.From(TextAltCampoFirma)) > ResourceArrays.GetIntValue(0))
             {
                 int iPos1 = ResourceArrays.GetIntValue(0);
-                if (!IntegerParser.TryParse(TextValue.From(SingletonHolder193.Invoke(this)), ref iPos1))
+                if (!IntegerParser.TryParse(TextValue.From(TextAltCampoFirma), ref iPos1))
                 {
                     MessageDisplay.Show(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(37088))));
-                    SingletonHolder194.Invoke(this, BrushBuilder.Create(ErrorColor.Get()));
+                    TextAltCampoFirmaBackground = BrushBuilder.Create(ErrorColor.Get());
                     iCheckOk = ResourceArrays.GetIntValue(7);
                     return ResourceArrays.GetIntValue(0) != 0;
                 }
                 else
                 {
-                    if (IntegerValue.Of(TextValue.From(SingletonHolder193.Invoke(this))) > ResourceArrays.GetIntValue(0))
+                    if (IntegerValue.Of(TextValue.From(TextAltCampoFirma)) > ResourceArrays.GetIntValue(0))
                     {
-                        SingletonHolder194.Invoke(this, BrushBuilder.Create(NormalColor.Get()));
+                        TextAltCampoFirmaBackground = BrushBuilder.Create(NormalColor.Get());
                     }
                     else
                     {
                         MessageDisplay.Show(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(37088))));
-                        SingletonHolder194.Invoke(this, BrushBuilder.Create(ErrorColor.Get()));
+                        TextAltCampoFirmaBackground = BrushBuilder.Create(ErrorColor.Get());
                         iCheckOk = ResourceArrays.GetIntValue(7);
                         return ResourceArrays.GetIntValue(0) != 0;
                     }
@@ -630,31 +630,31 @@ namespace BelraTix.ViewModel
             else
             {
                 MessageDisplay.Show(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(37119))));
-                SingletonHolder194.Invoke(this, BrushBuilder.Create(ErrorColor.Get()));
+                TextAltCampoFirmaBackground = BrushBuilder.Create(ErrorColor.Get());
                 iCheckOk = ResourceArrays.GetIntValue(7);
                 return ResourceArrays.GetIntValue(0) != 0;
             }
             // This field repeats the same size check.
-            if (TextLength.Of(TextValue.From(SingletonHolder195.Invoke(this))) > ResourceArrays.GetIntValue(0))
+            if (TextLength.Of(TextValue.From(TextLarghCampoTesto)) > ResourceArrays.GetIntValue(0))
             {
                 int iPos1 = ResourceArrays.GetIntValue(0);
-                if (!IntegerParser.TryParse(TextValue.From(SingletonHolder195.Invoke(this)), ref iPos1))
+                if (!IntegerParser.TryParse(TextValue.From(TextLarghCampoTesto), ref iPos1))
                 {
                     MessageDisplay.Show(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(37088))));
-                    SingletonHolder196.Invoke(this, BrushBuilder.Create(ErrorColor.Get()));
+                    TextLarghCampoTestoBackground = BrushBuilder.Create(ErrorColor.Get());
                     iCheckOk = ResourceArrays.GetIntValue(7);
                     return ResourceArrays.GetIntValue(0) != 0;
                 }
                 else
                 {
-                    if (IntegerValue.Of(TextValue.From(SingletonHolder195.Invoke(this))) > ResourceArrays.GetIntValue(0))
+                    if (IntegerValue.Of(TextValue.From(TextLarghCampoTesto)) > ResourceArrays.GetIntValue(0))
                     {
-                        SingletonHolder196.Invoke(this, BrushBuilder.Create(NormalColor.Get()));
+                        TextLarghCampoTestoBackground = BrushBuilder.Create(NormalColor.Get());
                     }
                     else
                     {
                         MessageDisplay.Show(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(37088))));
-                        SingletonHolder196.Invoke(this, BrushBuilder.Create(ErrorColor.Get()));
+                        TextLarghCampoTestoBackground = BrushBuilder.Create(ErrorColor.Get());
                         iCheckOk = ResourceArrays.GetIntValue(7);
                         return ResourceArrays.GetIntValue(0) != 0;
                     }
@@ -663,31 +663,31 @@ namespace BelraTix.ViewModel
             else
             {
                 MessageDisplay.Show(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(37119))));
-                SingletonHolder196.Invoke(this, BrushBuilder.Create(ErrorColor.Get()));
+                TextLarghCampoTestoBackground = BrushBuilder.Create(ErrorColor.Get());
                 iCheckOk = ResourceArrays.GetIntValue(7);
                 return ResourceArrays.GetIntValue(0) != 0;
             }
             // This is the last size field. It has the same rules and the same early return.
-            if (TextLength.Of(TextValue.From(SingletonHolder197.Invoke(this))) > ResourceArrays.GetIntValue(0))
+            if (TextLength.Of(TextValue.From(TextAltCampoTesto)) > ResourceArrays.GetIntValue(0))
             {
                 int iPos1 = ResourceArrays.GetIntValue(0);
-                if (!IntegerParser.TryParse(TextValue.From(SingletonHolder197.Invoke(this)), ref iPos1))
+                if (!IntegerParser.TryParse(TextValue.From(TextAltCampoTesto), ref iPos1))
                 {
                     MessageDisplay.Show(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(37088))));
-                    SingletonHolder198.Invoke(this, BrushBuilder.Create(ErrorColor.Get()));
+                    TextAltCampoTestoBackground = BrushBuilder.Create(ErrorColor.Get());
                     iCheckOk = ResourceArrays.GetIntValue(7);
                     return ResourceArrays.GetIntValue(0) != 0;
                 }
                 else
                 {
-                    if (IntegerValue.Of(TextValue.From(SingletonHolder197.Invoke(this))) > ResourceArrays.GetIntValue(0))
+                    if (IntegerValue.Of(TextValue.From(TextAltCampoTesto)) > ResourceArrays.GetIntValue(0))
                     {
-                        SingletonHolder198.Invoke(this, BrushBuilder.Create(NormalColor.Get()));
+                        TextAltCampoTestoBackground = BrushBuilder.Create(NormalColor.Get());
                     }
                     else
                     {
                         MessageDisplay.Show(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(37088))));
-                        SingletonHolder198.Invoke(this, BrushBuilder.Create(ErrorColor.Get()));
+                        TextAltCampoTestoBackground = BrushBuilder.Create(ErrorColor.Get());
                         iCheckOk = ResourceArrays.GetIntValue(7);
                         return ResourceArrays.GetIntValue(0) != 0;
                     }
@@ -696,97 +696,97 @@ namespace BelraTix.ViewModel
             else
             {
                 MessageDisplay.Show(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(37119))));
-                SingletonHolder198.Invoke(this, BrushBuilder.Create(ErrorColor.Get()));
+                TextAltCampoTestoBackground = BrushBuilder.Create(ErrorColor.Get());
                 iCheckOk = ResourceArrays.GetIntValue(7);
                 return ResourceArrays.GetIntValue(0) != 0;
             }
             // A logo path is optional. When it is present, the image check runs only if the
             // comparison with SuperViewModel.defaultLogo_1 returns true; otherwise the field is
             // marked valid without touching the file.
-            if (TextLength.Of(TextValue.From(SingletonHolder199.Invoke(this))) > ResourceArrays.GetIntValue(0))
+            if (TextLength.Of(TextValue.From(TextDirLogo_1)) > ResourceArrays.GetIntValue(0))
             {
-                if (TextComparer.Compare(TextValue.From(SingletonHolder199.Invoke(this)), SuperViewModel.defaultLogo_1))
+                if (TextComparer.Compare(TextValue.From(TextDirLogo_1), SuperViewModel.defaultLogo_1))
                 {
-                    if (ImageValidator.IsValid(SingletonHolder199.Invoke(this)))
+                    if (ImageValidator.IsValid(TextDirLogo_1))
                     {
-                        SingletonHolder200.Invoke(this, BrushBuilder.Create(NormalColor.Get()));
+                        Txt_DirLogo_1Background = BrushBuilder.Create(NormalColor.Get());
                     }
                     else
                     {
                         MessageDisplay.Show(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(37110))));
-                        SingletonHolder200.Invoke(this, BrushBuilder.Create(ErrorColor.Get()));
+                        Txt_DirLogo_1Background = BrushBuilder.Create(ErrorColor.Get());
                         iCheckOk = ResourceArrays.GetIntValue(7);
                         return ResourceArrays.GetIntValue(0) != 0;
                     }
                 }
                 else
                 {
-                    SingletonHolder200.Invoke(this, BrushBuilder.Create(NormalColor.Get()));
+                    Txt_DirLogo_1Background = BrushBuilder.Create(NormalColor.Get());
                 }
             }
             // The second logo is also compared with SuperViewModel.defaultLogo_1, not with a
             // separate default. Any change to the default handling must consider both logos.
-            if (TextLength.Of(TextValue.From(SingletonHolder201.Invoke(this))) > ResourceArrays.GetIntValue(0))
+            if (TextLength.Of(TextValue.From(TextDirLogo_2)) > ResourceArrays.GetIntValue(0))
             {
-                if (TextComparer.Compare(TextValue.From(SingletonHolder201.Invoke(this)), SuperViewModel.defaultLogo_1))
+                if (TextComparer.Compare(TextValue.From(TextDirLogo_2), SuperViewModel.defaultLogo_1))
                 {
-                    if (ImageValidator.IsValid(SingletonHolder201.Invoke(this)))
+                    if (ImageValidator.IsValid(TextDirLogo_2))
                     {
-                        SingletonHolder202.Invoke(this, BrushBuilder.Create(NormalColor.Get()));
+                        Txt_DirLogo_2Background = BrushBuilder.Create(NormalColor.Get());
                     }
                     else
                     {
                         MessageDisplay.Show(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(37110))));
-                        SingletonHolder202.Invoke(this, BrushBuilder.Create(ErrorColor.Get()));
+                        Txt_DirLogo_2Background = BrushBuilder.Create(ErrorColor.Get());
                         iCheckOk = ResourceArrays.GetIntValue(7);
                         return ResourceArrays.GetIntValue(0) != 0;
                     }
                 }
                 else
                 {
-                    SingletonHolder202.Invoke(this, BrushBuilder.Create(NormalColor.Get()));
+                    Txt_DirLogo_2Background = BrushBuilder.Create(NormalColor.Get());
                 }
             }
             // The icon paths are optional, but a non-empty path must pass the image check, with no
             // default exemption.
-            if (TextLength.Of(TextValue.From(SingletonHolder203.Invoke(this))) > ResourceArrays.GetIntValue(0))
+            if (TextLength.Of(TextValue.From(TextPathIconaUnChecked)) > ResourceArrays.GetIntValue(0))
             {
-                if (ImageValidator.IsValid(SingletonHolder203.Invoke(this)))
+                if (ImageValidator.IsValid(TextPathIconaUnChecked))
                 {
-                    SingletonHolder204.Invoke(this, BrushBuilder.Create(NormalColor.Get()));
+                    Txt_PathIconaUnCheckedBackground = BrushBuilder.Create(NormalColor.Get());
                 }
                 else
                 {
                     MessageDisplay.Show(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(37110))));
-                    SingletonHolder204.Invoke(this, BrushBuilder.Create(ErrorColor.Get()));
+                    Txt_PathIconaUnCheckedBackground = BrushBuilder.Create(ErrorColor.Get());
                     iCheckOk = ResourceArrays.GetIntValue(7);
                     return ResourceArrays.GetIntValue(0) != 0;
                 }
             }
-            if (TextLength.Of(TextValue.From(SingletonHolder205.Invoke(this))) > ResourceArrays.GetIntValue(0))
+            if (TextLength.Of(TextValue.From(TextPathIconaUnCheckedRequest)) > ResourceArrays.GetIntValue(0))
             {
-                if (ImageValidator.IsValid(SingletonHolder205.Invoke(this)))
+                if (ImageValidator.IsValid(TextPathIconaUnCheckedRequest))
                 {
-                    SingletonHolder206.Invoke(this, BrushBuilder.Create(NormalColor.Get()));
+                    Txt_PathIconaUnCheckedRequestBackground = BrushBuilder.Create(NormalColor.Get());
                 }
                 else
                 {
                     MessageDisplay.Show(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(37110))));
-                    SingletonHolder206.Invoke(this, BrushBuilder.Create(ErrorColor.Get()));
+                    Txt_PathIconaUnCheckedRequestBackground = BrushBuilder.Create(ErrorColor.Get());
                     iCheckOk = ResourceArrays.GetIntValue(7);
                     return ResourceArrays.GetIntValue(0) != 0;
                 }
             }
-            if (TextLength.Of(TextValue.From(SingletonHolder207.Invoke(this))) > ResourceArrays.GetIntValue(0))
+            if (TextLength.Of(TextValue.From(TextPathIconaChecked)) > ResourceArrays.GetIntValue(0))
             {
-                if (ImageValidator.IsValid(SingletonHolder207.Invoke(this)))
+                if (ImageValidator.IsValid(TextPathIconaChecked))
                 {
-                    SingletonHolder208.Invoke(this, BrushBuilder.Create(NormalColor.Get()));
+                    Txt_PathIconaCheckedBackground = BrushBuilder.Create(NormalColor.Get());
                 }
                 else
                 {
                     MessageDisplay.Show(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(37110))));
-                    SingletonHolder208.Invoke(this, BrushBuilder.Create(ErrorColor.Get()));
+                    Txt_PathIconaCheckedBackground = BrushBuilder.Create(ErrorColor.Get());
                     iCheckOk = ResourceArrays.GetIntValue(7);
                     return ResourceArrays.GetIntValue(0) != 0;
                 }
@@ -794,55 +794,55 @@ namespace BelraTix.ViewModel
             // From here on every field has passed, and the values go into the ConfigurationStore
             // singleton. Each value goes through its own holder, so the order of these writes does
             // not matter to one another.
-            SingletonHolder209.Invoke(ConfigurationStore.GetInstance(), SingletonHolder185.Invoke(this));
-            SingletonHolder210.Invoke(ConfigurationStore.GetInstance(), SingletonHolder187.Invoke(this));
-            SingletonHolder211.Invoke(ConfigurationStore.GetInstance(), SingletonHolder189.Invoke(this));
-            SingletonHolder212.Invoke(ConfigurationStore.GetInstance(), SingletonHolder191.Invoke(this));
-            SingletonHolder213.Invoke(ConfigurationStore.GetInstance(), SingletonHolder193.Invoke(this));
-            SingletonHolder214.Invoke(ConfigurationStore.GetInstance(), SingletonHolder195.Invoke(this));
-            SingletonHolder215.Invoke(ConfigurationStore.GetInstance(), SingletonHolder197.Invoke(this));
+            ConfigurationStore.GetInstance().ColoreTastiAttivi = TextColoreTastiAttivi;
+            ConfigurationStore.GetInstance().ColoreSfondoFrame = TextColoreSfondoFrame;
+            ConfigurationStore.GetInstance().ColoreSfondoDocumento = TextColoreSfondoDocumento;
+            ConfigurationStore.GetInstance().LarghCampoFirma = TextLarghCampoFirma;
+            ConfigurationStore.GetInstance().AltCampoFirma = TextAltCampoFirma;
+            ConfigurationStore.GetInstance().LarghCampoTesto = TextLarghCampoTesto;
+            ConfigurationStore.GetInstance().AltCampoTesto = TextAltCampoTesto;
             // This write takes the backing field directly, while the neighbouring writes read
             // through holders.
-            SingletonHolder216.Invoke(ConfigurationStore.GetInstance(), strTextPathIconaUnChecked);
-            SingletonHolder217.Invoke(ConfigurationStore.GetInstance(), SingletonHolder205.Invoke(this));
-            SingletonHolder218.Invoke(ConfigurationStore.GetInstance(), SingletonHolder207.Invoke(this));
+            ConfigurationStore.GetInstance().PathIconaUnChecked = strTextPathIconaUnChecked;
+            ConfigurationStore.GetInstance().PathIconaUnCheckedRequest = TextPathIconaUnCheckedRequest;
+            ConfigurationStore.GetInstance().PathIconaChecked = TextPathIconaChecked;
             // The first checked option in this chain wins. If none of the three is checked, this
             // setting is left unchanged in the store.
-            if (SingletonHolder219.Invoke(this))
+            if (Rbtn_SignBlueIsChecked)
             {
-                SingletonHolder220.Invoke(ConfigurationStore.GetInstance(), StringResources.GetString(37645));
+                ConfigurationStore.GetInstance().ColoreFirma = StringResources.GetString(37645);
             }
-            else if (SingletonHolder221.Invoke(this))
+            else if (Rbtn_SignBlackIsChecked)
             {
-                SingletonHolder220.Invoke(ConfigurationStore.GetInstance(), StringResources.GetString(37642));
+                ConfigurationStore.GetInstance().ColoreFirma = StringResources.GetString(37642);
             }
-            else if (SingletonHolder222.Invoke(this))
+            else if (Rbtn_SignRedIsChecked)
             {
-                SingletonHolder220.Invoke(ConfigurationStore.GetInstance(), StringResources.GetString(37632));
+                ConfigurationStore.GetInstance().ColoreFirma = StringResources.GetString(37632);
             }
 
             // Unlike the chain above, this one has a final else, so a value is always written even
             // when neither of the first two options is checked.
-            if (SingletonHolder223.Invoke(this))
+            if (Rbtn_TrattoNormaleIsChecked)
             {
-                SingletonHolder224.Invoke(ConfigurationStore.GetInstance(), StringResources.GetString(37660));
+                ConfigurationStore.GetInstance().SpessoreTratto = StringResources.GetString(37660);
             }
-            else if (SingletonHolder225.Invoke(this))
+            else if (Rbtn_TrattoMedioIsChecked)
             {
-                SingletonHolder224.Invoke(ConfigurationStore.GetInstance(), StringResources.GetString(37652));
+                ConfigurationStore.GetInstance().SpessoreTratto = StringResources.GetString(37652);
             }
             else
             {
-                SingletonHolder224.Invoke(ConfigurationStore.GetInstance(), StringResources.GetString(37650));
+                ConfigurationStore.GetInstance().SpessoreTratto = StringResources.GetString(37650);
             }
 
-            SingletonHolder227.Invoke(ConfigurationStore.GetInstance(), SingletonHolder226.Invoke(this));
-            SingletonHolder229.Invoke(ConfigurationStore.GetInstance(), SingletonHolder228.Invoke(this));
-            SingletonHolder231.Invoke(ConfigurationStore.GetInstance(), SingletonHolder230.Invoke(this));
-            SingletonHolder233.Invoke(ConfigurationStore.GetInstance(), SingletonHolder232.Invoke(this));
-            SingletonHolder235.Invoke(ConfigurationStore.GetInstance(), SingletonHolder234.Invoke(this));
-            SingletonHolder236.Invoke(ConfigurationStore.GetInstance(), SingletonHolder199.Invoke(this));
-            SingletonHolder237.Invoke(ConfigurationStore.GetInstance(), SingletonHolder201.Invoke(this));
+            ConfigurationStore.GetInstance().FormatoData = Cbo_FormatoDataSelectedIndex;
+            ConfigurationStore.GetInstance().ColoreBordoFrame = TextColoreBordoFrame;
+            ConfigurationStore.GetInstance().ColorePannelloConfig = TextColorePannelloConfig;
+            ConfigurationStore.GetInstance().ColoreBannerDatiBiometrici = TextColoreBannerDatiBiometrici;
+            ConfigurationStore.GetInstance().ColoreTestoBanner = TextColoreTestoBanner;
+            ConfigurationStore.GetInstance().DirLogo_1 = TextDirLogo_1;
+            ConfigurationStore.GetInstance().DirLogo_2 = TextDirLogo_2;
 
             // Reaching this line means every check passed and the store was updated.
             return ResourceArrays.GetIntValue(7) != 0;
@@ -1278,7 +1278,7 @@ namespace BelraTix.ViewModel
         {
 
             LogWriter.Write(this, StringResources.GetString(43552));
-            String strFileConfig = PathBuilder.Combine(SingletonHolder324.Invoke(this), StringResources.GetString(43603));
+            String strFileConfig = PathBuilder.Combine(TextDirFileConfig, StringResources.GetString(43603));
 
             try
             {
@@ -1371,23 +1371,23 @@ namespace BelraTix.ViewModel
                     XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42397)))));
                     // This maps the date-format combo index to a fixed string. An index outside
                     // the handled cases leaves the element empty rather than failing.
-                    if (SingletonHolder226.Invoke(this) == 0)
+                    if (Cbo_FormatoDataSelectedIndex == 0)
                     {
                         XmlValueWriter.Write(xml_w, StringResources.GetString(42386));
                     }
-                    else if (SingletonHolder226.Invoke(this) == ResourceArrays.GetIntValue(7))
+                    else if (Cbo_FormatoDataSelectedIndex == ResourceArrays.GetIntValue(7))
                     {
                         XmlValueWriter.Write(xml_w, StringResources.GetString(42405));
                     }
-                    else if (SingletonHolder226.Invoke(this) == ResourceArrays.GetIntValue(8))
+                    else if (Cbo_FormatoDataSelectedIndex == ResourceArrays.GetIntValue(8))
                     {
                         XmlValueWriter.Write(xml_w, StringResources.GetString(42424));
                     }
-                    else if (SingletonHolder226.Invoke(this) == ResourceArrays.GetIntValue(9))
+                    else if (Cbo_FormatoDataSelectedIndex == ResourceArrays.GetIntValue(9))
                     {
                         XmlValueWriter.Write(xml_w, StringResources.GetString(42444));
                     }
-                    else if (SingletonHolder226.Invoke(this) == ResourceArrays.GetIntValue(10))
+                    else if (Cbo_FormatoDataSelectedIndex == ResourceArrays.GetIntValue(10))
                     {
                         XmlValueWriter.Write(xml_w, StringResources.GetString(42439));
                     }
@@ -1408,54 +1408,54 @@ namespace BelraTix.ViewModel
                     XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(41996)))));
                     // bValore is a reusable local, because the text holder needs a variable it can
                     // take by reference, not a property value.
-                    bool bValore = SingletonHolder223.Invoke(this);
+                    bool bValore = Rbtn_TrattoNormaleIsChecked;
                     XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
                     XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42004)))));
-                    bValore = SingletonHolder225.Invoke(this);
+                    bValore = Rbtn_TrattoMedioIsChecked;
                     XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
                     XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42018)))));
-                    bValore = SingletonHolder342.Invoke(this);
+                    bValore = Rbtn_TrattoGrassettoIsChecked;
                     XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
                     XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42052)))));
-                    XmlValueWriter.Write(xml_w, SingletonHolder228.Invoke(this));
+                    XmlValueWriter.Write(xml_w, TextColoreBordoFrame);
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
                     XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42071)))));
-                    XmlValueWriter.Write(xml_w, SingletonHolder230.Invoke(this));
+                    XmlValueWriter.Write(xml_w, TextColorePannelloConfig);
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
                     XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42110)))));
-                    XmlValueWriter.Write(xml_w, SingletonHolder232.Invoke(this));
+                    XmlValueWriter.Write(xml_w, TextColoreBannerDatiBiometrici);
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
                     XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42139)))));
-                    XmlValueWriter.Write(xml_w, SingletonHolder234.Invoke(this));
+                    XmlValueWriter.Write(xml_w, TextColoreTestoBanner);
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
                     XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42151)))));
-                    XmlValueWriter.Write(xml_w, SingletonHolder199.Invoke(this));
+                    XmlValueWriter.Write(xml_w, TextDirLogo_1);
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
                     XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42174)))));
-                    XmlValueWriter.Write(xml_w, SingletonHolder201.Invoke(this));
+                    XmlValueWriter.Write(xml_w, TextDirLogo_2);
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
                     XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42165)))));
-                    XmlValueWriter.Write(xml_w, SingletonHolder203.Invoke(this));
+                    XmlValueWriter.Write(xml_w, TextPathIconaUnChecked);
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
                     XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42178)))));
-                    XmlValueWriter.Write(xml_w, SingletonHolder205.Invoke(this));
+                    XmlValueWriter.Write(xml_w, TextPathIconaUnCheckedRequest);
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
                     XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42215)))));
-                    XmlValueWriter.Write(xml_w, SingletonHolder207.Invoke(this));
+                    XmlValueWriter.Write(xml_w, TextPathIconaChecked);
                     XmlElementEnd.Write(xml_w);
                     // This closes the layout section before the next one opens.
                     XmlElementEnd.Write(xml_w);
@@ -1465,18 +1465,18 @@ namespace BelraTix.ViewModel
                     XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42763)))));
                     // The language index has only two mapped values. Any other index writes an
                     // empty element.
-                    if (SingletonHolder245.Invoke(this) == 0)
+                    if (Cbo_LinguaSelectedIndex == 0)
                     {
                         XmlValueWriter.Write(xml_w, StringResources.GetString(42754));
                     }
-                    else if (SingletonHolder245.Invoke(this) == ResourceArrays.GetIntValue(7))
+                    else if (Cbo_LinguaSelectedIndex == ResourceArrays.GetIntValue(7))
                     {
                         XmlValueWriter.Write(xml_w, StringResources.GetString(42776));
                     }
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
                     XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42774)))));
-                    bValore = SingletonHolder255.Invoke(this);
+                    bValore = Chk_StampaDocumentoIsChecked;
                     XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
@@ -1485,36 +1485,36 @@ namespace BelraTix.ViewModel
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
                     XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42828)))));
-                    bValore = SingletonHolder270.Invoke(this);
+                    bValore = Chk_DisabilitaAggiuntaTestoIsChecked;
                     XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
                     XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42847)))));
-                    bValore = SingletonHolder249.Invoke(this);
+                    bValore = Chk_DisabilitaScannerIsChecked;
                     XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
                     XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42852)))));
-                    bValore = SingletonHolder283.Invoke(this);
+                    bValore = Chk_DisabilitaAllegaIsChecked;
                     XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
                     XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42870)))));
-                    bValore = SingletonHolder272.Invoke(this);
+                    bValore = Chk_ScriviFileStatusIsChecked;
                     XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
                     XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42885)))));
-                    bValore = SingletonHolder279.Invoke(this);
+                    bValore = Chk_SaltaPassaggiIsChecked;
                     XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
                     XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42897)))));
-                    bValore = SingletonHolder276.Invoke(this);
+                    bValore = Chk_DirettoSuTavolettaIsChecked;
                     XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
                     XmlElementEnd.Write(xml_w);
                     XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42914)))));
-                    bValore = SingletonHolder258.Invoke(this);
+                    bValore = Chk_ElabFileDirectoryIsChecked;
                     XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
@@ -1524,59 +1524,59 @@ namespace BelraTix.ViewModel
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
                     XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42972)))));
-                    bValore = SingletonHolder262.Invoke(this);
+                    bValore = Chk_ProgettaFirmeIsChecked;
                     XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
                     XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42982)))));
-                    bValore = SingletonHolder264.Invoke(this);
+                    bValore = Chk_ValorizzazioneDaXML;
                     XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
                     XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42504)))));
-                    bValore = SingletonHolder268.Invoke(this);
+                    bValore = Chk_ChiusuraDopoSalvataggioIsChecked;
                     XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
                     XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42522)))));
-                    bValore = SingletonHolder266.Invoke(this);
+                    bValore = Chk_STU_430IsChecked;
                     XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
                     XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42533)))));
-                    bValore = SingletonHolder281.Invoke(this);
+                    bValore = Chk_STU_5IsChecked;
                     XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
                     XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42548)))));
-                    bValore = SingletonHolder287.Invoke(this);
+                    bValore = Chk_STU_SchermoIsChecked;
                     XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
                     XmlElementEnd.Write(xml_w);
                     XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42590)))));
-                    bValore = SingletonHolder238.Invoke(this);
+                    bValore = Chk_AbilitaMonitorIsChecked;
                     XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
                     XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42607)))));
-                    bValore = SingletonHolder290.Invoke(this);
+                    bValore = Chk_Salva_LogIsChecked;
                     XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
                     XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42593)))));
-                    XmlValueWriter.Write(xml_w, SingletonHolder141.Invoke(this));
+                    XmlValueWriter.Write(xml_w, TextEsecuzioneScript);
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
                     XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42611)))));
-                    XmlValueWriter.Write(xml_w, SingletonHolder253.Invoke(this));
+                    XmlValueWriter.Write(xml_w, TextParametriAggiuntiviScript);
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
                     XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42647)))));
-                    bValore = SingletonHolder143.Invoke(this);
+                    bValore = Chk_EseguiScriptInChiusuraIsChecked;
                     XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
                     XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42681)))));
-                    bValore = SingletonHolder144.Invoke(this);
+                    bValore = Chk_EseguiScriptSuSalvaIsChecked;
                     XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
@@ -1594,7 +1594,7 @@ namespace BelraTix.ViewModel
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
                     XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(41216)))));
-                    bValore = SingletonHolder316.Invoke(this);
+                    bValore = Chk_FirmaSenzaDatiBiometriciIsChecked;
                     XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
@@ -1603,12 +1603,12 @@ namespace BelraTix.ViewModel
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
                     XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(41288)))));
-                    bValore = SingletonHolder151.Invoke(this);
+                    bValore = Chk_FirmaUnavoltaIsChecked;
                     XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
                     XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(41304)))));
-                    bValore = SingletonHolder320.Invoke(this);
+                    bValore = Chk_InfoFirmaSuStampaIsChecked;
                     XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
@@ -1617,7 +1617,7 @@ namespace BelraTix.ViewModel
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
                     XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(41357)))));
-                    bValore = SingletonHolder160.Invoke(this);
+                    bValore = Chk_SalvaConfigIsChecked;
                     XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
@@ -1630,12 +1630,12 @@ namespace BelraTix.ViewModel
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
                     XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(41401)))));
-                    bValore = SingletonHolder285.Invoke(this);
+                    bValore = Chk_ModalitaNascostaIsChecked;
                     XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
                     XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(41415)))));
-                    bValore = SingletonHolder326.Invoke(this);
+                    bValore = Chk_ImpostaDataOdiernaIsChecked;
                     XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
                     XmlElementEnd.Write(xml_w);
                     // This closes the last section. The call after it and Finish complete the
