@@ -9,9 +9,7 @@ namespace BelraTix.ViewModel
     using System.Xml;
     using MediaColor = System.Windows.Media.Color;
 
-    // Helpers called by WinConfigurationViewModel: each one is the plain call or property it
-    // stands for. The SingletonHolderNNN classes read or write one setting each, of the view model
-    // or of the ConfigurationStore.
+    // Helpers called by WinConfigurationViewModel: each one is the plain call it stands for.
 
     internal static class LogWriter
     {
@@ -254,41 +252,6 @@ namespace BelraTix.ViewModel
         internal static string Concat(string text1, string text2)
         {
             return string.Concat(text1, text2);
-        }
-    }
-
-    internal static class SingletonHolder296
-    {
-        internal static bool Invoke(WinConfigurationViewModel viewModel)
-        {
-            return viewModel.Chk_VisualizzaGestLicenzaIsChecked;
-        }
-    }
-
-    /// <summary>
-    /// Turns the element name found in the window resources into a valid XML tag.
-    /// </summary>
-    internal static class SingletonHolder340
-    {
-        internal static string Invoke(WinConfigurationViewModel viewModel, string name)
-        {
-            return XmlConvert.EncodeLocalName(name);
-        }
-    }
-
-    internal static class SingletonHolder341
-    {
-        internal static string Invoke(ref bool value)
-        {
-            return value.ToString();
-        }
-    }
-
-    internal static class SingletonHolder343
-    {
-        internal static void Invoke(XmlTextWriter writer)
-        {
-            writer.WriteEndElement();
         }
     }
 }

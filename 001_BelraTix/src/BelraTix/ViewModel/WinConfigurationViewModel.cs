@@ -600,8 +600,7 @@ namespace BelraTix.ViewModel
                 iCheckOk = ResourceArrays.GetIntValue(7);
                 return ResourceArrays.GetIntValue(0) != 0;
             }
-            // This field repeats the size check above; its error brush goes to its own background
-            // holder.
+            // This field repeats the size check above; its error brush goes to its own background.
             if (TextLength.Of(TextValue.From(TextAltCampoFirma)) > ResourceArrays.GetIntValue(0))
             {
                 int iPos1 = ResourceArrays.GetIntValue(0);
@@ -792,7 +791,7 @@ namespace BelraTix.ViewModel
                 }
             }
             // From here on every field has passed, and the values go into the ConfigurationStore
-            // singleton. Each value goes through its own holder, so the order of these writes does
+            // singleton. Each value is read from its own property, so the order of these writes does
             // not matter to one another.
             ConfigurationStore.GetInstance().ColoreTastiAttivi = TextColoreTastiAttivi;
             ConfigurationStore.GetInstance().ColoreSfondoFrame = TextColoreSfondoFrame;
@@ -802,7 +801,7 @@ namespace BelraTix.ViewModel
             ConfigurationStore.GetInstance().LarghCampoTesto = TextLarghCampoTesto;
             ConfigurationStore.GetInstance().AltCampoTesto = TextAltCampoTesto;
             // This write takes the backing field directly, while the neighbouring writes read
-            // through holders.
+            // the properties.
             ConfigurationStore.GetInstance().PathIconaUnChecked = strTextPathIconaUnChecked;
             ConfigurationStore.GetInstance().PathIconaUnCheckedRequest = TextPathIconaUnCheckedRequest;
             ConfigurationStore.GetInstance().PathIconaChecked = TextPathIconaChecked;
@@ -1301,37 +1300,37 @@ namespace BelraTix.ViewModel
                     XmlElementStart.Write(xml_w, StringResources.GetString(43634));
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
 
-                    // Element names come from localized window resources passed through a holder,
+                    // Element names come from localized window resources made into XML names,
                     // so the tags depend on those resource entries. A reader of this file must use
                     // the same names.
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(43655)))));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(43655)))));
                     XmlValueWriter.Write(xml_w, strTextDirSalvataggio);
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(43693)))));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(43693)))));
                     XmlValueWriter.Write(xml_w, strTextNuovoNome);
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(43680)))));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(43680)))));
                     XmlValueWriter.Write(xml_w, strTextVecchioNomeNuovoNome);
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(43720)))));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(43720)))));
                     XmlValueWriter.Write(xml_w, strTextCampiChiave);
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(43741)))));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(43741)))));
                     XmlValueWriter.Write(xml_w, strTextDirApertura);
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(43752)))));
-                    // Booleans are turned into text by the same holder everywhere in this method,
-                    // which keeps their written form consistent. The field is passed by reference.
-                    XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bChk_SpostaFileIsChecked));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(43752)))));
+                    // Booleans are turned into text by ToString everywhere in this method, which
+                    // keeps their written form consistent.
+                    XmlValueWriter.Write(xml_w, bChk_SpostaFileIsChecked.ToString());
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(43764)))));
-                    XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bChk_AssegnaProgressivoIsChecked));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(43764)))));
+                    XmlValueWriter.Write(xml_w, bChk_AssegnaProgressivoIsChecked.ToString());
                     XmlElementEnd.Write(xml_w);
                     // The second end call closes the first section, not an option element.
                     XmlElementEnd.Write(xml_w);
@@ -1340,35 +1339,35 @@ namespace BelraTix.ViewModel
                     // values that CheckImputazioneLayout copies to the store.
                     XmlElementStart.Write(xml_w, StringResources.GetString(42248));
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42247)))));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42247)))));
                     XmlValueWriter.Write(xml_w, strTextColoreTastiAttivi);
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42259)))));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42259)))));
                     XmlValueWriter.Write(xml_w, strTextColoreSfondoFrame);
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42297)))));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42297)))));
                     XmlValueWriter.Write(xml_w, strTextColoreSfondoDocumento);
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42305)))));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42305)))));
                     XmlValueWriter.Write(xml_w, strTextLarghCampoFirma);
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42323)))));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42323)))));
                     XmlValueWriter.Write(xml_w, strTextAltCampoFirma);
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42339)))));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42339)))));
                     XmlValueWriter.Write(xml_w, strTextLarghCampoTesto);
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42381)))));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42381)))));
                     XmlValueWriter.Write(xml_w, strTextAltCampoTesto);
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42397)))));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42397)))));
                     // This maps the date-format combo index to a fixed string. An index outside
                     // the handled cases leaves the element empty rather than failing.
                     if (Cbo_FormatoDataSelectedIndex == 0)
@@ -1393,68 +1392,63 @@ namespace BelraTix.ViewModel
                     }
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42458)))));
-                    XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref chk_DisabilitaStampaIsChecked));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42458)))));
+                    XmlValueWriter.Write(xml_w, chk_DisabilitaStampaIsChecked.ToString());
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42479)))));
-                    XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref chk_DisabilitaMailIsChecked));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42479)))));
+                    XmlValueWriter.Write(xml_w, chk_DisabilitaMailIsChecked.ToString());
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42493)))));
-                    XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref chk_DisabilitaAggiuntaFirmaIsChecked));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42493)))));
+                    XmlValueWriter.Write(xml_w, chk_DisabilitaAggiuntaFirmaIsChecked.ToString());
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(41996)))));
-                    // bValore is a reusable local, because the text holder needs a variable it can
-                    // take by reference, not a property value.
-                    bool bValore = Rbtn_TrattoNormaleIsChecked;
-                    XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(41996)))));
+                    XmlValueWriter.Write(xml_w, Rbtn_TrattoNormaleIsChecked.ToString());
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42004)))));
-                    bValore = Rbtn_TrattoMedioIsChecked;
-                    XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42004)))));
+                    XmlValueWriter.Write(xml_w, Rbtn_TrattoMedioIsChecked.ToString());
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42018)))));
-                    bValore = Rbtn_TrattoGrassettoIsChecked;
-                    XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42018)))));
+                    XmlValueWriter.Write(xml_w, Rbtn_TrattoGrassettoIsChecked.ToString());
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42052)))));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42052)))));
                     XmlValueWriter.Write(xml_w, TextColoreBordoFrame);
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42071)))));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42071)))));
                     XmlValueWriter.Write(xml_w, TextColorePannelloConfig);
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42110)))));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42110)))));
                     XmlValueWriter.Write(xml_w, TextColoreBannerDatiBiometrici);
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42139)))));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42139)))));
                     XmlValueWriter.Write(xml_w, TextColoreTestoBanner);
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42151)))));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42151)))));
                     XmlValueWriter.Write(xml_w, TextDirLogo_1);
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42174)))));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42174)))));
                     XmlValueWriter.Write(xml_w, TextDirLogo_2);
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42165)))));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42165)))));
                     XmlValueWriter.Write(xml_w, TextPathIconaUnChecked);
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42178)))));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42178)))));
                     XmlValueWriter.Write(xml_w, TextPathIconaUnCheckedRequest);
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42215)))));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42215)))));
                     XmlValueWriter.Write(xml_w, TextPathIconaChecked);
                     XmlElementEnd.Write(xml_w);
                     // This closes the layout section before the next one opens.
@@ -1462,7 +1456,7 @@ namespace BelraTix.ViewModel
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
                     XmlElementStart.Write(xml_w, StringResources.GetString(42226));
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42763)))));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42763)))));
                     // The language index has only two mapped values. Any other index writes an
                     // empty element.
                     if (Cbo_LinguaSelectedIndex == 0)
@@ -1475,173 +1469,147 @@ namespace BelraTix.ViewModel
                     }
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42774)))));
-                    bValore = Chk_StampaDocumentoIsChecked;
-                    XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42774)))));
+                    XmlValueWriter.Write(xml_w, Chk_StampaDocumentoIsChecked.ToString());
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42815)))));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42815)))));
                     XmlValueWriter.Write(xml_w, textNumeroCopie);
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42828)))));
-                    bValore = Chk_DisabilitaAggiuntaTestoIsChecked;
-                    XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42828)))));
+                    XmlValueWriter.Write(xml_w, Chk_DisabilitaAggiuntaTestoIsChecked.ToString());
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42847)))));
-                    bValore = Chk_DisabilitaScannerIsChecked;
-                    XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42847)))));
+                    XmlValueWriter.Write(xml_w, Chk_DisabilitaScannerIsChecked.ToString());
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42852)))));
-                    bValore = Chk_DisabilitaAllegaIsChecked;
-                    XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42852)))));
+                    XmlValueWriter.Write(xml_w, Chk_DisabilitaAllegaIsChecked.ToString());
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42870)))));
-                    bValore = Chk_ScriviFileStatusIsChecked;
-                    XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42870)))));
+                    XmlValueWriter.Write(xml_w, Chk_ScriviFileStatusIsChecked.ToString());
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42885)))));
-                    bValore = Chk_SaltaPassaggiIsChecked;
-                    XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42885)))));
+                    XmlValueWriter.Write(xml_w, Chk_SaltaPassaggiIsChecked.ToString());
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42897)))));
-                    bValore = Chk_DirettoSuTavolettaIsChecked;
-                    XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42897)))));
+                    XmlValueWriter.Write(xml_w, Chk_DirettoSuTavolettaIsChecked.ToString());
                     XmlElementEnd.Write(xml_w);
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42914)))));
-                    bValore = Chk_ElabFileDirectoryIsChecked;
-                    XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42914)))));
+                    XmlValueWriter.Write(xml_w, Chk_ElabFileDirectoryIsChecked.ToString());
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42956)))));
-                    bValore = Chk_SalvaAutomaticoIsChecked;
-                    XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42956)))));
+                    XmlValueWriter.Write(xml_w, Chk_SalvaAutomaticoIsChecked.ToString());
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42972)))));
-                    bValore = Chk_ProgettaFirmeIsChecked;
-                    XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42972)))));
+                    XmlValueWriter.Write(xml_w, Chk_ProgettaFirmeIsChecked.ToString());
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42982)))));
-                    bValore = Chk_ValorizzazioneDaXML;
-                    XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42982)))));
+                    XmlValueWriter.Write(xml_w, Chk_ValorizzazioneDaXML.ToString());
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42504)))));
-                    bValore = Chk_ChiusuraDopoSalvataggioIsChecked;
-                    XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42504)))));
+                    XmlValueWriter.Write(xml_w, Chk_ChiusuraDopoSalvataggioIsChecked.ToString());
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42522)))));
-                    bValore = Chk_STU_430IsChecked;
-                    XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42522)))));
+                    XmlValueWriter.Write(xml_w, Chk_STU_430IsChecked.ToString());
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42533)))));
-                    bValore = Chk_STU_5IsChecked;
-                    XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42533)))));
+                    XmlValueWriter.Write(xml_w, Chk_STU_5IsChecked.ToString());
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42548)))));
-                    bValore = Chk_STU_SchermoIsChecked;
-                    XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42548)))));
+                    XmlValueWriter.Write(xml_w, Chk_STU_SchermoIsChecked.ToString());
                     XmlElementEnd.Write(xml_w);
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42590)))));
-                    bValore = Chk_AbilitaMonitorIsChecked;
-                    XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42590)))));
+                    XmlValueWriter.Write(xml_w, Chk_AbilitaMonitorIsChecked.ToString());
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42607)))));
-                    bValore = Chk_Salva_LogIsChecked;
-                    XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42607)))));
+                    XmlValueWriter.Write(xml_w, Chk_Salva_LogIsChecked.ToString());
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42593)))));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42593)))));
                     XmlValueWriter.Write(xml_w, TextEsecuzioneScript);
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42611)))));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42611)))));
                     XmlValueWriter.Write(xml_w, TextParametriAggiuntiviScript);
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42647)))));
-                    bValore = Chk_EseguiScriptInChiusuraIsChecked;
-                    XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42647)))));
+                    XmlValueWriter.Write(xml_w, Chk_EseguiScriptInChiusuraIsChecked.ToString());
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42681)))));
-                    bValore = Chk_EseguiScriptSuSalvaIsChecked;
-                    XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42681)))));
+                    XmlValueWriter.Write(xml_w, Chk_EseguiScriptSuSalvaIsChecked.ToString());
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42716)))));
-                    bValore = SingletonHolder296.Invoke(this);
-                    XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42716)))));
+                    XmlValueWriter.Write(xml_w, Chk_VisualizzaGestLicenzaIsChecked.ToString());
                     XmlElementEnd.Write(xml_w);
                     // This closes the options section. The following section opens with no
                     // indentation call before it.
                     XmlElementEnd.Write(xml_w);
                     XmlElementStart.Write(xml_w, StringResources.GetString(42707));
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42721)))));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(42721)))));
                     XmlValueWriter.Write(xml_w, strTextPreavvisoScadenzaCertificati);
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(41216)))));
-                    bValore = Chk_FirmaSenzaDatiBiometriciIsChecked;
-                    XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(41216)))));
+                    XmlValueWriter.Write(xml_w, Chk_FirmaSenzaDatiBiometriciIsChecked.ToString());
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(41252)))));
-                    XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref chk_SteppingAutomaticoIsChecked));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(41252)))));
+                    XmlValueWriter.Write(xml_w, chk_SteppingAutomaticoIsChecked.ToString());
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(41288)))));
-                    bValore = Chk_FirmaUnavoltaIsChecked;
-                    XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(41288)))));
+                    XmlValueWriter.Write(xml_w, Chk_FirmaUnavoltaIsChecked.ToString());
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(41304)))));
-                    bValore = Chk_InfoFirmaSuStampaIsChecked;
-                    XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(41304)))));
+                    XmlValueWriter.Write(xml_w, Chk_InfoFirmaSuStampaIsChecked.ToString());
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(41322)))));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(41322)))));
                     XmlValueWriter.Write(xml_w, strTextDirFirmaconImgDaFile);
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(41357)))));
-                    bValore = Chk_SalvaConfigIsChecked;
-                    XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(41357)))));
+                    XmlValueWriter.Write(xml_w, Chk_SalvaConfigIsChecked.ToString());
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(41346)))));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(41346)))));
                     XmlValueWriter.Write(xml_w, textDirFileConfig);
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(41363)))));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(41363)))));
                     XmlValueWriter.Write(xml_w, strTextPswGestioneFunzioni);
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(41401)))));
-                    bValore = Chk_ModalitaNascostaIsChecked;
-                    XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(41401)))));
+                    XmlValueWriter.Write(xml_w, Chk_ModalitaNascostaIsChecked.ToString());
                     XmlElementEnd.Write(xml_w);
                     XmlIndentation.Set(xml_w, ResourceArrays.GetIntValue(10));
-                    XmlElementStart.Write(xml_w, SingletonHolder340.Invoke(this, ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(41415)))));
-                    bValore = Chk_ImpostaDataOdiernaIsChecked;
-                    XmlValueWriter.Write(xml_w, SingletonHolder341.Invoke(ref bValore));
+                    XmlElementStart.Write(xml_w, XmlConvert.EncodeLocalName(ObjectText.From(WindowResources.Find(wLoaded, StringResources.GetString(41415)))));
+                    XmlValueWriter.Write(xml_w, Chk_ImpostaDataOdiernaIsChecked.ToString());
                     XmlElementEnd.Write(xml_w);
                     // This closes the last section. The call after it and Finish complete the
                     // document; skipping them would leave the root element unclosed.
                     XmlElementEnd.Write(xml_w);
-                    SingletonHolder343.Invoke(xml_w);
+                    XmlElementEnd.Write(xml_w);
                     XmlWriterEnd.Finish(xml_w);
                 }
                 finally
