@@ -85,7 +85,7 @@ namespace Ralsario
 
             // First pass reads session files; a session is cleaned when any of its named documents
             // has timed out in either folder.
-            var files = Config.DirDaFirmare.GetFiles(this.fileSessionList, SearchOption.TopDirectoryOnly).Select(f => f).Distinct()
+            var files = Config.DirDaFirmare.GetFiles(this.fileSessionList, SearchOption.TopDirectoryOnly).Distinct()
                 .OrderBy(f => f);
             foreach (var sessionFile in files)
             {
@@ -128,8 +128,8 @@ namespace Ralsario
             Config?.Logger?.Info($"Analisi directory {Config.DirDaFirmare}: trovati {files.Count()} file/s");
             foreach (var fileDasignare in files)
             {
-                var fileSigned = System.IO.Path.Combine(Config.DirDaFirmare, fileDasignare + ".pdf");
-                if (this.IsTimeout(fileSigned))
+                var pdfDaFirmare = System.IO.Path.Combine(Config.DirDaFirmare, fileDasignare + ".pdf");
+                if (this.IsTimeout(pdfDaFirmare))
                 {
                     this.CleanFile(fileDasignare);
                 }
@@ -143,8 +143,8 @@ namespace Ralsario
             Config?.Logger?.Info($"Analisi directory {Config.DirFirmati}: trovati {files.Count()} file/s");
             foreach (var fileSigned in files)
             {
-                var fileInChiaro = System.IO.Path.Combine(Config.DirFirmati, fileSigned + ".pdf");
-                if (this.IsTimeout(fileInChiaro,false))
+                var pdfFirmato = System.IO.Path.Combine(Config.DirFirmati, fileSigned + ".pdf");
+                if (this.IsTimeout(pdfFirmato,false))
                 {
                     this.CleanFile(fileSigned);
                 }

@@ -122,7 +122,7 @@ namespace Ralsario
                 try
                 {
                     //persiste il file di sessione associato ai files della richiesta in corso
-                    sessionFullName = Path.Combine(Config.DirDaFirmare, "session_" + ParamRequestDataObj.SID + Const.sessionExt);
+                    sessionFullName = Path.Combine(Config.DirDaFirmare, Const.sessionPrefixName + ParamRequestDataObj.SID + Const.sessionExt);
                     // SID comes from the request, so the resulting path is checked to stay inside
                     // the to-sign folder.
                     if (!IsInsideFolder(Config.DirDaFirmare, sessionFullName))

@@ -55,13 +55,13 @@ namespace Ralsario
         {
             try
             {
-                var dirName = args.FullPath;
+                var filePath = args.FullPath;
                 int attemp = 0;
                 // Up to 10 tries with TimeoutStatusXml seconds between them; with 2 s that blocks
                 // the event thread for up to 20 s.
                 for (attemp = 0; attemp < 10; attemp++)
                 {
-                    if (FileHelper.IsFileReady(dirName))
+                    if (FileHelper.IsFileReady(filePath))
                     {
                         break;
                     }
@@ -72,7 +72,7 @@ namespace Ralsario
                 //errore file in uso
                 if (attemp >= 10)
                 {
-                    Config?.Logger?.Error("Errore file " + dirName + ": il file è in uso.");
+                    Config?.Logger?.Error("Errore file " + filePath + ": il file è in uso.");
                     return;
                 }
 
@@ -80,12 +80,12 @@ namespace Ralsario
                 // of the same write stop here.
                 lock (Notificati)
                 {
-                    var scrittura = File.GetLastWriteTimeUtc(dirName);
-                    if (Notificati.TryGetValue(dirName, out DateTime notificata) && notificata == scrittura)
+                    var scrittura = File.GetLastWriteTimeUtc(filePath);
+                    if (Notificati.TryGetValue(filePath, out DateTime notificata) && notificata == scrittura)
                     {
                         return;
                     }
-                    Notificati[dirName] = scrittura;
+                    Notificati[filePath] = scrittura;
                 }
 
                 // The notify task is not awaited, so the watcher thread is freed; its own errors

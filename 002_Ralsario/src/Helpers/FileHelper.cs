@@ -98,7 +98,7 @@ namespace Ralsario.Helpers
                 IO.File.Delete(IO.Path.Combine(dirFirmati, baseName + ".pdf"));
                 IO.File.Delete(IO.Path.Combine(dirFirmati, baseName + Const.statusExt));
                 IO.File.Delete(IO.Path.Combine(dirDaFirmare, baseName + ".pdf"));
-                IO.File.Delete(IO.Path.Combine(dirDaFirmare, baseName + ".par"));
+                IO.File.Delete(IO.Path.Combine(dirDaFirmare, baseName + Const.parExt));
             }
             catch (Exception)
             {

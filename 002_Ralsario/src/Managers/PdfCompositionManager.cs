@@ -194,13 +194,11 @@ namespace Ralsario.Managers
             bottom = (bottom < pageBoundary.Bottom) ? (int)pageBoundary.Bottom : bottom;
             bottom = (bottom + height > pageBoundary.Top) ? (int)pageBoundary.Top - height : bottom;
            
-            Boundary boundary = new Apitron.PDF.Kit.FixedLayout.Boundary(
+            return new Apitron.PDF.Kit.FixedLayout.Boundary(
                 left,
                 bottom,
                 left + width,
                 bottom + height);
-
-            return boundary;
         }
 
         private bool CreateText(FixedDocument document, PdfFields field)
