@@ -107,15 +107,15 @@ internal partial class AttachmentPageViewModel : SuperViewModel
                     // added.
                     if (!DatiPostaViewModel.GetInstance().uscitaFile) _hpvm.CodaFileIsEnabled = false;
 
-                    Array.ForEach(strLista, _ =>
+                    Array.ForEach(strLista, percorso =>
                     {
-                        if (_ == "") return;
-                        nomeTemp = Path.GetFileName(_);
+                        if (percorso == "") return;
+                        nomeTemp = Path.GetFileName(percorso);
 
                         // Duplicates are judged by file name alone: C:\x\a.pdf is dropped if
                         // D:\y\a.pdf is already listed.
-                        if (!_hpvm.listaFileAllegati.Select(err => err.NomeFile).Contains(nomeTemp))
-                            _hpvm.listaFileAllegati.Add(new FileDaFirmare(nomeTemp, _, false));
+                        if (!_hpvm.listaFileAllegati.Select(f => f.NomeFile).Contains(nomeTemp))
+                            _hpvm.listaFileAllegati.Add(new FileDaFirmare(nomeTemp, percorso, false));
                     });
                     _win.Close();
                 }, () => { return !string.IsNullOrEmpty(Txt_PathAllegaFile); });

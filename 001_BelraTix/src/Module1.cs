@@ -9,7 +9,7 @@ internal class Module1
     private static void Main2()
     {
         Console.WriteLine("");
-        string ss = Console.ReadLine();
+        Console.ReadLine();
         Console.WriteLine("");
     }
 }

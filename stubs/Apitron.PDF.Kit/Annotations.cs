@@ -162,7 +162,7 @@ namespace Apitron.PDF.Kit.Interactive.Annotations
             form.Elements.SetName("/Subtype", "/Form");
             form.Elements.SetRectangle("/BBox", new Boundary(0, 0, Boundary.Width, Boundary.Height).ToRectangle());
             form.Elements["/Resources"] = resources;
-            form.CreateStream(Encoding.ASCII.GetBytes($"q {TextBlock.N(Boundary.Width)} 0 0 {TextBlock.N(Boundary.Height)} 0 0 cm /Im0 Do Q"));
+            form.CreateStream(Encoding.ASCII.GetBytes($"q {TextBlock.FormatNumber(Boundary.Width)} 0 0 {TextBlock.FormatNumber(Boundary.Height)} 0 0 cm /Im0 Do Q"));
             var appearance = new PdfDictionary(document);
             appearance.Elements.SetReference("/N", form);
             Dictionary.Elements["/AP"] = appearance;

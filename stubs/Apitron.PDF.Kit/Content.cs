@@ -105,11 +105,11 @@ namespace Apitron.PDF.Kit.FlowLayout.Content
             operators.Append("q\n");
             if (!Background.IsTransparent)
             {
-                operators.Append($"{Background} rg 0 0 {N(width)} {N(height)} re f\n");
+                operators.Append($"{Background} rg 0 0 {FormatNumber(width)} {FormatNumber(height)} re f\n");
             }
             if (Border == Border.Solid)
             {
-                operators.Append($"{BorderColor} RG 1 w 0.5 0.5 {N(width - 1)} {N(height - 1)} re S\n");
+                operators.Append($"{BorderColor} RG 1 w 0.5 0.5 {FormatNumber(width - 1)} {FormatNumber(height - 1)} re S\n");
             }
             Font font = Font ?? new Font(StandardFonts.Helvetica, 10);
             string name = "/" + font.Name;
@@ -125,7 +125,7 @@ namespace Apitron.PDF.Kit.FlowLayout.Content
             double lineHeight = LineHeight > 0 ? LineHeight : font.Size * 1.2;
             double x = Align == Align.Center ? (width - Text.Length * font.Size / 2) / 2 : 2;
             double y = (lineHeight - font.Size) / 2 + font.Size * 0.22;
-            operators.Append($"BT {name} {N(font.Size)} Tf {Color} rg {N(x)} {N(y)} Td (");
+            operators.Append($"BT {name} {FormatNumber(font.Size)} Tf {Color} rg {FormatNumber(x)} {FormatNumber(y)} Td (");
             foreach (char c in Text)
             {
                 if (c == '(' || c == ')' || c == '\\')
@@ -137,7 +137,7 @@ namespace Apitron.PDF.Kit.FlowLayout.Content
             operators.Append(") Tj ET\nQ\n");
         }
 
-        internal static string N(double value)
+        internal static string FormatNumber(double value)
         {
             return value.ToString("0.###", CultureInfo.InvariantCulture);
         }
@@ -164,7 +164,7 @@ namespace Apitron.PDF.Kit.Styles
         // The three operands of the rg and RG operators.
         public override string ToString()
         {
-            return TextBlock.N(Red) + " " + TextBlock.N(Green) + " " + TextBlock.N(Blue);
+            return TextBlock.FormatNumber(Red) + " " + TextBlock.FormatNumber(Green) + " " + TextBlock.FormatNumber(Blue);
         }
     }
 

@@ -307,34 +307,34 @@ namespace BelraTix.ViewModel
                 trovatoCampoFirmato = false;
             }
 
-            foreach (SignatureField VARsigField in signatureFields)
+            foreach (SignatureField sigField in signatureFields)
             {
                 // Fields for which TrovatoFreeCamp returns true are skipped and never reach the
                 // service.
-                if (!HomePageViewModel.TrovatoFreeCamp(VARsigField))
+                if (!HomePageViewModel.TrovatoFreeCamp(sigField))
                 {
                     Campo tmp = new Campo();
                     // Only the first widget of each field is read, so a field with several widgets
                     // is placed by its first one. A field with no widgets throws here.
-                    tmp.X = PositionX.Get(VARsigField.Widgets[0]);
-                    tmp.Y = PositionY.Get(VARsigField.Widgets[0]);
+                    tmp.X = PositionX.Get(sigField.Widgets[0]);
+                    tmp.Y = PositionY.Get(sigField.Widgets[0]);
 
-                    tmp.W = Width.Get(VARsigField.Widgets[0]);
+                    tmp.W = Width.Get(sigField.Widgets[0]);
 
-                    tmp.H = Height.Get(VARsigField.Widgets[0]);
+                    tmp.H = Height.Get(sigField.Widgets[0]);
 
                     // tmp.Pagina is still 0 at this point, because it is set only after this line,
                     // so the lookup always uses page 0's height. Example: a page height of 842 and
                     // a field height of 40 give a YAppoggio of 802. If no pages were rendered,
                     // FirstOrDefault returns null and this line throws.
-                    tmp.YAppoggio = pagine.Where(z => z.Pagina == tmp.Pagina).FirstOrDefault().H - (int)(Height.Get(VARsigField.Widgets[0]));
+                    tmp.YAppoggio = pagine.Where(z => z.Pagina == tmp.Pagina).FirstOrDefault().H - (int)(Height.Get(sigField.Widgets[0]));
 
 
                     tmp.Pagina = 0;
 
                     // Underscores in the field name become dots. This is what lets names match the
                     // dotted entries in elencoCampiChiave, such as "SIG.required".
-                    tmp.Id = Name.Get(VARsigField).Replace("_", ".");
+                    tmp.Id = Name.Get(sigField).Replace("_", ".");
 
                     // The checks use Contains and run in order, so a name matching more than one
                     // tag takes the first branch: SIG, then DT, then CHK, then nta, then TXT. A
@@ -361,12 +361,12 @@ namespace BelraTix.ViewModel
                                 
                             }
                         }
-                        else if (tmp.Id == "req" && VARsigField.ToString().Trim().ToUpper().Contains("_REQ(1)"))
+                        else if (tmp.Id == "req" && sigField.ToString().Trim().ToUpper().Contains("_REQ(1)"))
                         {
                             tmp.TipoCampo = 4;
                             tmp.Prog = 0;
                         }
-                        else if (tmp.Id == "req" && VARsigField.ToString().Trim().ToUpper().Contains("_REQ(2)"))
+                        else if (tmp.Id == "req" && sigField.ToString().Trim().ToUpper().Contains("_REQ(2)"))
                         {
                             tmp.TipoCampo = 4;
                             tmp.Prog = 0;
@@ -469,8 +469,7 @@ namespace BelraTix.ViewModel
 
             #endregion
 
-            List<Campo> campiRiposizionam = new List<Campo>();
-            campiRiposizionam = GestioneCampiDaSpostare();
+            List<Campo> campiRiposizionam = GestioneCampiDaSpostare();
 
             bool removeMargin = false;
             // The same two user names that pick key 0 and key 1 also ask the service to remove the

@@ -61,12 +61,12 @@ internal static class LayoutSuspender
     }
 }
 
-internal static class FormFlagSetter
+internal static class LayoutResumer
 {
     /// <summary>
     /// Closes the designer block opened by LayoutSuspender.Suspend.
     /// </summary>
-    internal static void Set(Form form, bool performLayout)
+    internal static void Resume(Form form, bool performLayout)
     {
         form.ResumeLayout(performLayout);
     }
@@ -96,7 +96,7 @@ internal static class SizeSetter
     }
 }
 
-internal static class FormSizeSetter
+internal static class ClientSizeSetter
 {
     internal static void Set(Form form, Size value)
     {
@@ -112,7 +112,7 @@ internal static class NameSetter
     }
 }
 
-internal static class FormTextSetter
+internal static class FormNameSetter
 {
     /// <summary>
     /// The designer names the form just before it sets its Text.
@@ -313,7 +313,7 @@ internal static class OkColorProvider
     }
 }
 
-internal static class PrevColorProvider
+internal static class CancelColorProvider
 {
     internal static Color Get()
     {

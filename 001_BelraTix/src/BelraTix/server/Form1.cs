@@ -136,7 +136,7 @@ namespace BelraTix.server
             global::VisibilitySetter.Set(this.buttonOk, global::ResourceArrays.GetIntValue(0) != 0);
             global::ClickBinder.Bind(this.buttonOk, new global::System.EventHandler(this.ButtonOk_Click));
             global::AnchorSetter.Set(this.buttonCancel, (global::System.Windows.Forms.AnchorStyles)global::ResourceArrays.GetIntValue(59));
-            global::BackColorSetter.Set(this.buttonCancel, global::PrevColorProvider.Get());
+            global::BackColorSetter.Set(this.buttonCancel, global::CancelColorProvider.Get());
             global::FlatBorderColorSetter.Set(global::FlatAppearanceAccessor.Get(this.buttonCancel), global::BorderColorProvider.Get());
             global::FlatStyleSetter.Set(this.buttonCancel, (global::System.Windows.Forms.FlatStyle)global::ResourceArrays.GetIntValue(0));
             global::FontAssigner.Assign(this.buttonCancel, global::FontFactory.Create(global::StringResources.GetString(35548), global::ResourceArrays.GetFloatValue(8), (global::System.Drawing.FontStyle)global::ResourceArrays.GetIntValue(7), (global::System.Drawing.GraphicsUnit)global::ResourceArrays.GetIntValue(9), unchecked((byte)global::ResourceArrays.GetIntValue(0))));
@@ -183,7 +183,7 @@ namespace BelraTix.server
             global::AutoScaleDimensionsSetter.Set(this, new global::System.Drawing.SizeF(global::ResourceArrays.GetFloatValue(9), global::ResourceArrays.GetFloatValue(1)));
             global::AutoScaleModeSetter.Set(this, (global::System.Windows.Forms.AutoScaleMode)global::ResourceArrays.GetIntValue(7));
             global::BackColorSetter.Set(this, global::ColorProvider.Get());
-            global::FormSizeSetter.Set(this, new global::System.Drawing.Size(global::ResourceArrays.GetIntValue(74), global::ResourceArrays.GetIntValue(58)));
+            global::ClientSizeSetter.Set(this, new global::System.Drawing.Size(global::ResourceArrays.GetIntValue(74), global::ResourceArrays.GetIntValue(58)));
             global::ControlAdder.Add(global::ControlsAccessor.Get(this), this.labelPageCount);
             global::ControlAdder.Add(global::ControlsAccessor.Get(this), this.buttonNext);
             global::ControlAdder.Add(global::ControlsAccessor.Get(this), this.buttonPrevious);
@@ -191,9 +191,9 @@ namespace BelraTix.server
             global::ControlAdder.Add(global::ControlsAccessor.Get(this), this.buttonStep);
             global::ControlAdder.Add(global::ControlsAccessor.Get(this), this.buttonOk);
             global::ControlAdder.Add(global::ControlsAccessor.Get(this), this.buttonCancel);
-            global::FormTextSetter.Set(this, global::StringResources.GetString(34113));
+            global::FormNameSetter.Set(this, global::StringResources.GetString(34113));
             global::TextSetter.Set(this, global::StringResources.GetString(34143));
-            global::FormFlagSetter.Set(this, global::ResourceArrays.GetIntValue(0) != 0);
+            global::LayoutResumer.Resume(this, global::ResourceArrays.GetIntValue(0) != 0);
         }
     }
 }
