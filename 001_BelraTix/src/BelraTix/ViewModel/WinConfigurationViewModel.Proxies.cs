@@ -9,7 +9,8 @@ namespace BelraTix.ViewModel
     using System.Xml;
     using MediaColor = System.Windows.Media.Color;
 
-    // Helpers called by WinConfigurationViewModel: each one is the plain call it stands for.
+    // Helpers called by WinConfigurationViewModel; ImageValidator is the only one that is more
+    // than the plain call it stands for.
 
     internal static class LogWriter
     {
